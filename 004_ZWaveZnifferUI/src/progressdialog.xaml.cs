@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls.Primitives;
+using ZWave;
+
+namespace ZWaveZnifferUI
+{
+	public partial class ProgressDialog
+	{
+		/// <summary>
+		/// The dialog has no logic of its own. The caller sets the description and progress values.
+		/// </summary>
+		public ProgressDialog()
+		{
+			InitializeComponent();
+		}
+
+		private void progressBar_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+		{
+		}
+	}
+}
