@@ -337,7 +337,7 @@ namespace uVisonProjectGenerator.PROJ
             }
         }
 
-        public void CreateGroups(string[] groupNames)
+        public void CreateGroups(params string[] groupNames)
         {
             System.Collections.Generic.List<ProjectTargetGroup> groupList;
             if (this.Groups != null && this.Groups.Count() > 0)
