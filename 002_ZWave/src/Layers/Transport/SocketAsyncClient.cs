@@ -101,9 +101,9 @@ namespace ZWave.Layers.Transport
                 // A disconnected or closed socket ends the receive loop without re-arming it.
                 if (theSockId.thisSocket != null && theSockId.thisSocket.Connected)
                 { 
-                    // The byte count from EndReceive is ignored; handlers always get the whole
-                    // buffer.
-                    theSockId.thisSocket.EndReceive(asyn);
+                    // A receive of no bytes means the peer closed the connection: the loop ends.
+                    if (theSockId.thisSocket.EndReceive(asyn) == 0)
+                        return;
                     //process the data.
                     if (DataReceived != null)
                     {

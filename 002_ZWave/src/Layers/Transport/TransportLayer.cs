@@ -19,6 +19,7 @@ namespace ZWave.Layers.Transport
         #region Internals
         #region Object members
         private SocketAsyncClient mClient;
+        private byte mClientSessionId;
         private StorageHeader mStorageHeader;
         private StorageHeader mStorageHeaderSecondary;
         private string openFilePath;
@@ -215,6 +216,7 @@ namespace ZWave.Layers.Transport
                     try
                     {
                         mClient = new SocketAsyncClient();
+                        mClientSessionId = sessionId;
                         mClient.DataReceived += mClient_DataReceived;
                         mClient.Connect(deviceName.Replace("socket:///", ""));
                     }
@@ -279,9 +281,20 @@ namespace ZWave.Layers.Transport
             }
         }
 
+        /// <summary>
+        /// The socket client delivers what it reads to the session that opened it, like a serial port.
+        /// </summary>
         void mClient_DataReceived(object sender, SocketDataReceivedEventArgs e)
         {
-            
+            try
+            {
+                TotalBytesRecieved += e.Data.Length;
+                Received(mClientSessionId, e.Data);
+            }
+            catch (Exception x)
+            {
+                Tools._writeDebugDiagnosticMessage(x.Message, true, true);
+            }
         }
 
         /// <summary>
@@ -305,39 +318,7 @@ namespace ZWave.Layers.Transport
                     if (((SerialPort) portList[sessionId]).Read(buffer, 0, bytesToRead) != bytesToRead)
                         throw new InvalidOperationException("readed bytes != bytes to read");
 
-                    var datachunk = new DataChunk(buffer, sessionId, false);
-
-                    if (isWriting)
-                    {
-                        byte[] bufferWrite = datachunk.ToByteArray();
-                        lock (writerLocker) //жестко дожидаемся разрешения писать в хранилище
-                        {
-                            CommitHeader(sWriter, sessionId, mStorageHeader);
-                            sWriter.Write(bufferWrite, 0, bufferWrite.Length);
-                            sWriter.Flush();
-                        }
-                    }
-
-                    if (isWritingSecondary)
-                    {
-                        byte[] bufferWrite = datachunk.ToByteArray();
-                        lock (writerSecondaryLocker) //жестко дожидаемся разрешения писать в хранилище
-                        {
-                            CommitHeader(sWriterSecondary, sessionId, mStorageHeaderSecondary);
-                            sWriterSecondary.Write(bufferWrite, 0, bufferWrite.Length);
-                            sWriterSecondary.Flush();
-                        }
-                    }
-
-                    if (sWriter != null)
-                    {
-                        // Stamps the chunk with the primary file offset after the write, which is
-                        // where the next chunk starts.
-                        datachunk.Position = sWriter.BaseStream.Position;
-                    }
-
-                    if (DataReceived != null)
-                        DataReceived(sessionId, datachunk);
+                    Received(sessionId, buffer);
                 }
                 catch (Exception x)
                 {
@@ -348,14 +329,57 @@ namespace ZWave.Layers.Transport
         }
 
         /// <summary>
-        /// The header lists each session with its port name; the first chunk from a new session
+        /// Mirrors received data to the active storage files, then raises DataReceived.
+        /// </summary>
+        private void Received(byte sessionId, byte[] buffer)
+        {
+            var datachunk = new DataChunk(buffer, sessionId, false);
+
+            if (isWriting)
+            {
+                byte[] bufferWrite = datachunk.ToByteArray();
+                lock (writerLocker) //жестко дожидаемся разрешения писать в хранилище
+                {
+                    CommitHeader(sWriter, sessionId, mStorageHeader);
+                    sWriter.Write(bufferWrite, 0, bufferWrite.Length);
+                    sWriter.Flush();
+                }
+            }
+
+            if (isWritingSecondary)
+            {
+                byte[] bufferWrite = datachunk.ToByteArray();
+                lock (writerSecondaryLocker) //жестко дожидаемся разрешения писать в хранилище
+                {
+                    CommitHeader(sWriterSecondary, sessionId, mStorageHeaderSecondary);
+                    sWriterSecondary.Write(bufferWrite, 0, bufferWrite.Length);
+                    sWriterSecondary.Flush();
+                }
+            }
+
+            if (sWriter != null)
+            {
+                // Stamps the chunk with the primary file offset after the write, which is
+                // where the next chunk starts.
+                datachunk.Position = sWriter.BaseStream.Position;
+            }
+
+            if (DataReceived != null)
+                DataReceived(sessionId, datachunk);
+        }
+
+        /// <summary>
+        /// The header lists each session with its port name (a socket session with its connection
+        /// string); the first chunk from a new session
         /// rewrites the header at offset 0 and then returns to the end so appending continues.
         /// </summary>
         private void CommitHeader(BinaryWriter writer, byte sessionId, StorageHeader header)
         {
             if (!header.Sessions.ContainsKey(sessionId))
             {
-                header.Sessions.Add(sessionId, ((SerialPort)portList[sessionId]).PortName);
+                header.Sessions.Add(sessionId, portList.ContainsKey(sessionId)
+                    ? ((SerialPort)portList[sessionId]).PortName
+                    : mClient.ConnectionString);
                 writer.Seek(0, SeekOrigin.Begin);
                 writer.Write(header.GetBuffer(), 0, StorageHeader.STORAGE_HEADER_SIZE);
                 writer.Seek(0, SeekOrigin.End);
@@ -628,7 +652,10 @@ namespace ZWave.Layers.Transport
                 while (reader.BaseStream.Position <= reader_length - 14 && !isReadCanceled)
                 {
                     datachunk = DataChunk.ReadDataChunk(ref packetChecksumInvalid, reader);
-
+                    // An incomplete or corrupt record stays unread; a followed file reads it
+                    // again in CheckFileChanged.
+                    if (datachunk == null)
+                        break;
 
                     // Raises one progress event per threshold passed, so a large chunk can raise
                     // several percentages at once.
@@ -754,8 +781,8 @@ namespace ZWave.Layers.Transport
         }
 
         /// <summary>
-        /// While recording, the comment is rewritten in the header at offset 0; otherwise the
-        /// header of the file last opened for replay is saved back to that file.
+        /// While recording, the comment is rewritten in the header at offset 0; otherwise it is set
+        /// in the header of the file last opened for replay, which is saved back to that file.
         /// </summary>
         public void SetStorageComment(string comment)
         {
@@ -771,6 +798,7 @@ namespace ZWave.Layers.Transport
             }
             else if (openFilePath != null)
             {
+                mStorageHeader.Comment = comment ?? mStorageHeader.Comment;
                 SaveStorageHeader(openFilePath);
             }
         }
