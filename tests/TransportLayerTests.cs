@@ -55,18 +55,7 @@ namespace Tests
 
         static string MakeCapture(string path, string comment, params DataChunk[] chunks)
         {
-            StorageHeader header = new StorageHeader { ApiType = ApiType, Comment = comment };
-            header.Sessions.Add(1, "COM1");
-            using (FileStream file = new FileStream(path, FileMode.Create))
-            {
-                file.Write(header.GetBuffer(), 0, StorageHeader.STORAGE_HEADER_SIZE);
-                foreach (DataChunk chunk in chunks)
-                {
-                    byte[] record = chunk.ToByteArray();
-                    file.Write(record, 0, record.Length);
-                }
-            }
-            return path;
+            return StandIn.MakeCapture(path, comment, chunks);
         }
 
         void Replay(string path, byte sessionId, long from = 0, long to = 0, bool keepOpened = false)

@@ -62,9 +62,7 @@ namespace Tests
 
         static byte[][] FileReports()
         {
-            return File.ReadAllLines(StandIn.RepositoryFile("stubs/ZnifferStandIn/frames.txt"))
-                .Where(l => l.Length > 0 && !l.StartsWith("#")).Select(l => l.Split(' ')).Select(w => w[0] == "beam" ? w.Skip(1).ToArray() : w)
-                .Select(w => w.Take(3).Select(byte.Parse).Concat(w.Skip(3).Select(h => Convert.ToByte(h, 16))).ToArray()).ToArray();
+            return StandIn.Reports(StandIn.FramesFile).Select(r => r.Value).ToArray();
         }
 
         [Fact]
