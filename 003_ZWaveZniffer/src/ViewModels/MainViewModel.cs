@@ -585,7 +585,7 @@ namespace ZWaveZniffer.ViewModels
 		 * "2.Utilities\Z-Wave Tools\Applications\ZWaveZnifferUI\ZWaveZnifferUI\bin\Debug"
 		 * to "2.Utilities\Z-Wave Tools\Libraries\ZWaveDll\XmlFiles\"
 		 */
-		private static string FindDirectory(string path)
+		internal static string FindDirectory(string path)
 		{
 			if (!Directory.Exists(Path.Combine(path, "Libraries\\ZWaveDll\\XmlFiles\\")))
 			{

@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using Microsoft.Win32;
-using ZWave.BasicApplication.Enums;
 using ZWave.ZnifferApplication.Data;
-using ZWaveZniffer.Controllers;
 using ZWaveZniffer.Models;
 using ZWaveZniffer.Properties;
 using ZWave.ZnifferApplication;

@@ -18,6 +18,11 @@ namespace ZWaveZniffer.ViewModels
         {
         }
 
+        public TaskCommand(Action<object> execute)
+            : this(execute, null)
+        {
+        }
+
         public TaskCommand(Action<object> execute, Predicate<object> canExecute)
         {
             mExecute = execute;

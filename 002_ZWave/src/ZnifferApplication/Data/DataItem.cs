@@ -41,6 +41,8 @@ namespace ZWave.ZnifferApplication.Data
         /// Speed code: 0 = 9.6k, 1 = 40k, 2 = 100k.
         /// </summary>
         public byte Speed { get; private set; }
+        public byte Channel { get; private set; }
+        public byte Rssi { get; private set; }
         public byte[] HomeId { get; private set; }
         public byte Source { get; private set; }
         public byte[] Destination { get; private set; }
@@ -77,6 +79,8 @@ namespace ZWave.ZnifferApplication.Data
             DataBuffer = frame.RadioFrame;
             CreatedAt = frame.SystemTimeStamp;
             Speed = frame.Speed;
+            Channel = frame.Channel;
+            Rssi = frame.Rssi;
             IsWakeupBeam = frame.IsWakeupBeam;
             Repeaters = new byte[0];
             Payload = new byte[0];
