@@ -97,7 +97,7 @@ namespace ZWaveZniffer
         /// <summary>
         /// Stops the capture or replay and releases the device and the storage.
         /// </summary>
-        public new void Finalize()
+        public void Finalize()
         {
             if (mManager == null)
                 return;
