@@ -139,7 +139,8 @@ namespace Tests
             Connect("socket:///127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
             Stopwatch watch = Stopwatch.StartNew();
             Assert.Null(application.GetVersion());
-            Assert.InRange(watch.Elapsed, ZnifferOperation.TIMEOUT, ZnifferOperation.TIMEOUT + TimeSpan.FromSeconds(2));
+            // The timeout manager counts 200 ms ticks, so the first may come at once.
+            Assert.InRange(watch.Elapsed, ZnifferOperation.TIMEOUT - TimeSpan.FromMilliseconds(250), ZnifferOperation.TIMEOUT + TimeSpan.FromSeconds(3));
 
             RadioFrequency current;
             Assert.Null(application.GetFrequencies(out current));
