@@ -162,7 +162,7 @@ namespace Tests
             TcpListener silent = Silent(out silentAddress);
             using (StandIn standIn = new StandIn())
             {
-                ZWaveZniffer.Properties.Settings.Default.SocketPorts = standIn.Address + "; " + silentAddress;
+                ZWaveZniffer.Properties.Settings.Default["SocketPorts"] = standIn.Address + "; " + silentAddress;
                 try
                 {
                     Assert.Contains(controller.GetCommunicationPorts(), p => p.Name == standIn.Address && p.Text == standIn.Address);
@@ -172,7 +172,7 @@ namespace Tests
                 }
                 finally
                 {
-                    ZWaveZniffer.Properties.Settings.Default.SocketPorts = "";
+                    ZWaveZniffer.Properties.Settings.Default["SocketPorts"] = "";
                     silent.Stop();
                 }
             }

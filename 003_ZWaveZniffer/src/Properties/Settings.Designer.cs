@@ -17,14 +17,11 @@ namespace ZWaveZniffer.Properties {
         /// Socket sources of the capture device listed with the serial ports, ';'-separated
         /// (for example socket:///127.0.0.1:4000).
         /// </summary>
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string SocketPorts {
             get {
                 return ((string)(this["SocketPorts"]));
-            }
-            set {
-                this["SocketPorts"] = value;
             }
         }
     }
