@@ -80,32 +80,29 @@ namespace Tests
         [Fact]
         public void ConsoleStartsTheControllerAndFinalizesOnEnter()
         {
-            Func<string, Process> run = args =>
+            Func<string, KeyValuePair<int, string>> run = args =>
             {
                 ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZWaveZniffer.exe") + "\" " + args);
                 start.UseShellExecute = false;
                 start.RedirectStandardInput = true;
                 start.RedirectStandardOutput = true;
                 start.RedirectStandardError = true;
-                return Process.Start(start);
+                using (Process console = Process.Start(start))
+                {
+                    console.StandardInput.WriteLine();
+                    string output = console.StandardOutput.ReadToEnd();
+                    console.WaitForExit();
+                    return new KeyValuePair<int, string>(console.ExitCode, output);
+                }
             };
-            using (Process console = run("COM1"))
-            {
-                console.StandardInput.WriteLine();
-                string output = console.StandardOutput.ReadToEnd();
-                console.WaitForExit();
-                Assert.Equal(0, console.ExitCode);
-                Assert.Contains("Controller started: 21 header types", output);
-                Assert.Contains("Controller finalized", output);
-            }
-            using (Process console = run("COM1 x"))
-            {
-                console.StandardInput.WriteLine();
-                string output = console.StandardOutput.ReadToEnd();
-                console.WaitForExit();
-                Assert.NotEqual(0, console.ExitCode);
-                Assert.DoesNotContain("Controller started", output);
-            }
+            KeyValuePair<int, string> started = run("COM1");
+            Assert.Equal(0, started.Key);
+            Assert.Contains("Controller started: 21 header types", started.Value);
+            Assert.Contains("Controller finalized", started.Value);
+
+            KeyValuePair<int, string> refused = run("COM1 x");
+            Assert.NotEqual(0, refused.Key);
+            Assert.DoesNotContain("Controller started", refused.Value);
         }
 
         [Fact]
