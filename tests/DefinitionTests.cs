@@ -62,7 +62,7 @@ namespace Tests
         public void SampleFramesDecodeByKind()
         {
             List<DataItem> items = SampleItems();
-            Assert.Equal(13, items.Count);
+            Assert.Equal(19, items.Count);
 
             DataItem single = items[0];
             Assert.Equal(0x02, single.HeaderType);
@@ -101,8 +101,8 @@ namespace Tests
             Assert.False(items[9].IsCrcOk);
             Assert.Equal(HeaderStore.H_CRC_FALSE, items[9].HeaderType);
 
-            Assert.All(items.Skip(10), b => Assert.True(b.IsWakeupBeam));
-            Assert.Equal(new[] { 1, 2, 3 }, items.Skip(10).Select(b => b.WakeupCounter));
+            Assert.All(items.Skip(10).Take(3), b => Assert.True(b.IsWakeupBeam));
+            Assert.Equal(new[] { 1, 2, 3 }, items.Skip(10).Take(3).Select(b => b.WakeupCounter));
             Assert.Equal(0x0E, items[10].HeaderType);
             Assert.Equal(new byte[] { 5 }, items[10].Destination);
         }
@@ -246,10 +246,10 @@ namespace Tests
         public void StoreFindsFramesByLineNumber()
         {
             DataItemsCollection store = Store();
-            Assert.Equal(13, store.Count);
+            Assert.Equal(19, store.Count);
             Assert.Equal(5, store.GetItem(5).LineNo);
             Assert.True(store.GetItem(0).IsEmpty);
-            Assert.True(store.GetItem(14).IsEmpty);
+            Assert.True(store.GetItem(20).IsEmpty);
             store.Clear();
             Assert.Equal(0, store.Count);
             Assert.True(store.GetItem(1).IsEmpty);

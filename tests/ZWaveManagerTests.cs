@@ -118,7 +118,7 @@ namespace Tests
             Assert.Equal(expected[0].Skip(3), live[0].RadioFrame);
             Assert.Equal(1, live[0].Speed);
             Assert.Equal(200, live[0].Rssi);
-            Assert.True(live.Last().IsWakeupBeam);
+            Assert.True(live[12].IsWakeupBeam);
             Assert.All(readModes, Assert.False);
             manager.TransportLayer.DetachStorage();
 
