@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using ZWaveZniffer.ViewModels;
 using ZWaveZnifferUI.ViewModel;
-using DatagramView;
 using ZWaveZnifferUI.DatagramView.ViewModels;
 
 namespace ZWaveZnifferUI

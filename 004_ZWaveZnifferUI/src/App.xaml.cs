@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using ZWaveZniffer.ViewModels;
 using ZWaveZniffer.Models;
 using Utils;
-using ZWaveZnifferApplication;
 using ZWave.Xml.Application;
 using ZWaveZnifferUI;
 using System.Windows.Threading;
@@ -19,9 +18,6 @@ using ZWaveZnifferUI.Controls;
 using ZWave.ZnifferApplication;
 using ZWaveZniffer;
 using ZWaveZnifferUI.Properties;
-using ZWaveZniffer.Controllers;
-using ZWaveZnifferApplication.Addins;
-using DatagramView;
 using System.Windows.Data;
 
 namespace ZWaveZnifferUI

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using Microsoft.Windows.Controls;
+using System.Windows.Controls;
 using ZWave.ZnifferApplication.Data;
 
 namespace ZWaveZnifferUI

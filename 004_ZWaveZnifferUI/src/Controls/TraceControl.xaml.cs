@@ -7,7 +7,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.ComponentModel;
 using System.Linq;
-using Microsoft.Windows.Controls;
+using System.Windows.Controls;
 using ZWave.ZnifferApplication;
 using ZWave.ZnifferApplication.Data;
 using ZWaveZniffer.ViewModels;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 using System.Globalization;
-using ZWaveZniffer.Validations;
 using ZWave.ZnifferApplication.Data;
 using System.Windows.Shapes;
 using System.Windows.Controls;
