@@ -181,7 +181,7 @@ namespace Tests
             filter.Reset();
             filter.FilterDestination = new List<string> { "3" };
             Assert.Equal(new[] { 3, 5 }, Passing(filter, store));
-            filter.FilterSpeed = new List<byte> { 1 };
+            filter.FilterSpeed = new byte[] { 1 };
             Assert.Equal(new[] { 5 }, Passing(filter, store));
 
             filter.Reset();
@@ -219,7 +219,7 @@ namespace Tests
             FilterObject filter = new FilterObject(null)
             {
                 FilterSource = new List<string> { "1" },
-                FilterSpeed = new List<byte> { 2 },
+                FilterSpeed = new byte[] { 2 },
                 FilterHomeId = new byte[] { 1, 2, 3, 4 },
                 FilterDate1 = new DateTime(2026, 1, 2),
                 FilterPayload = new[] { new DataIndex { IndexInData = 1, MaskInData = 0xF8, OffsetInData = 0xC0 } },

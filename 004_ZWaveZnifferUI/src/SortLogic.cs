@@ -15,8 +15,14 @@ namespace ZWaveZnifferUI
 
         public SortDelegate _compare;
 
-        public SortLogic(ListSortDirection direction, DataGridColumn column)
+        /// <summary>
+        /// Resolves rows that are line numbers to their frames.
+        /// </summary>
+        private DataItemsCollection mItems;
+
+        public SortLogic(ListSortDirection direction, DataGridColumn column, DataItemsCollection items)
         {
+            mItems = items;
             // The sign flips each comparison result for descending order.
             int dir = direction == ListSortDirection.Ascending ? 1 : -1;
             switch (column.SortMemberPath)
@@ -45,7 +51,12 @@ namespace ZWaveZnifferUI
         /// </summary>
         int IComparer.Compare(object X, object Y)
         {
-            return _compare != null ? _compare((DataItem)X, (DataItem)Y) : -1;
+            return _compare != null ? _compare(GetItem(X), GetItem(Y)) : -1;
+        }
+
+        private DataItem GetItem(object row)
+        {
+            return row is int ? mItems.GetItem((int)row) : (DataItem)row;
         }
 
         #region sort algorithm

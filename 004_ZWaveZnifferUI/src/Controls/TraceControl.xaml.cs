@@ -379,7 +379,7 @@ namespace  ZWaveZnifferUI.Controls
 
             // instantiate our custom sorter class. it implements IComparer, used in the 
             // Items.CustomSort() method below
-            SortLogic sorter = new SortLogic(direction, e.Column);
+            SortLogic sorter = new SortLogic(direction, e.Column, this.TVM.VM.InnerZnifferFrames);
 
             // if we have our custom IComparer in place
             if (sorter._compare != null)
@@ -388,7 +388,7 @@ namespace  ZWaveZnifferUI.Controls
                 DataGrid grid = (DataGrid)sender;
 
                 // get a reference to the default view
-                ICollectionView dataView = CollectionViewSource.GetDefaultView(grid);
+                ICollectionView dataView = CollectionViewSource.GetDefaultView(grid.ItemsSource);
 
                 // further concern is casting to a list collection view
                 // this is not supported when your dataGrid is databound to a LINQ to SQL or any other IQueryable linq provider.

@@ -22,7 +22,7 @@ namespace ZWave.ZnifferApplication.Data
         /// <summary>
         /// Speed codes: 0 = 9.6k, 1 = 40k, 2 = 100k.
         /// </summary>
-        public List<byte> FilterSpeed { get; set; }
+        public byte[] FilterSpeed { get; set; }
         public List<string> FilterDestination { get; set; }
         public List<string> FilterDestinationHop { get; set; }
         public byte[] FilterHomeId { get; set; }
