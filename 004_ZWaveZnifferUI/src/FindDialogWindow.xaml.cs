@@ -10,7 +10,7 @@ namespace  ZWaveZnifferUI
     {
         #region Constructor
         /// <summary>
-        /// No logic beyond loading its markup, which holds an empty Grid.
+        /// No logic beyond loading its markup, which holds the find criteria and Find next.
         /// </summary>
         public FindDialogWindow()
         {

@@ -22,8 +22,9 @@ namespace  ZWaveZnifferUI
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs" /> instance containing the event data.</param>
         private void okButton_Click(object sender, RoutedEventArgs e)
         {
-            // Setting DialogResult to true closes the dialog, and ShowDialog returns true. Cancel
-            // is IsCancel and gives false.
+            // The comment reaches the view model only on OK. Setting DialogResult to true closes the
+            // dialog, and ShowDialog returns true. Cancel is IsCancel and gives false.
+            commentTextBox.GetBindingExpression(TextBox.TextProperty).UpdateSource();
             this.DialogResult = true;
         }
 

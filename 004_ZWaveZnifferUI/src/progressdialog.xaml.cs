@@ -7,7 +7,7 @@ namespace ZWaveZnifferUI
 	public partial class ProgressDialog
 	{
 		/// <summary>
-		/// The dialog has no logic of its own. The caller sets the description and progress values.
+		/// The dialog has no logic of its own. Its text and bar follow the OpenFileViewModel it is given.
 		/// </summary>
 		public ProgressDialog()
 		{
