@@ -8,6 +8,7 @@ using ZWave.Xml;
 using ZWave.Xml.Application;
 using ZWave.Xml.FrameHeader;
 using ZWave.ZnifferApplication.Data;
+using ZWaveZniffer.Colors;
 using Xunit;
 
 namespace Tests
@@ -253,6 +254,19 @@ namespace Tests
             store.Clear();
             Assert.Equal(0, store.Count);
             Assert.True(store.GetItem(1).IsEmpty);
+        }
+
+        [Fact]
+        public void ShippedColorSettingsRead()
+        {
+            ColorSettings colors;
+            using (StreamReader reader = new StreamReader(StandIn.RepositoryFile("004_ZWaveZnifferUI/Xml/ColorSettings.xml")))
+                colors = (ColorSettings)new XmlSerializer(typeof(ColorSettings)).Deserialize(reader);
+            FrameColor badChecksum = colors.FrameBackColors.First();
+            Assert.True(badChecksum.CrcOkSpecified && !badChecksum.CrcOk && !badChecksum.SpeedSpecified);
+            Assert.True(colors.FrameBackColors.Single(x => x.Name == "Wake up beam").IsWakeUpBeamSpecified);
+            Assert.Equal(new byte[] { 28, 29, 30 }, colors.FrameBackColors.Single(x => x.Name == "Routed error").HeaderCodes);
+            Assert.Equal("DarkRed", colors.FrameForeColors.First().Color);
         }
     }
 }
