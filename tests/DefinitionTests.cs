@@ -8,6 +8,7 @@ using ZWave.Xml;
 using ZWave.Xml.Application;
 using ZWave.Xml.FrameHeader;
 using ZWave.ZnifferApplication.Data;
+using ZWaveZniffer.Colors;
 using Xunit;
 
 namespace Tests
@@ -181,7 +182,7 @@ namespace Tests
             filter.Reset();
             filter.FilterDestination = new List<string> { "3" };
             Assert.Equal(new[] { 3, 5 }, Passing(filter, store));
-            filter.FilterSpeed = new List<byte> { 1 };
+            filter.FilterSpeed = new byte[] { 1 };
             Assert.Equal(new[] { 5 }, Passing(filter, store));
 
             filter.Reset();
@@ -219,7 +220,7 @@ namespace Tests
             FilterObject filter = new FilterObject(null)
             {
                 FilterSource = new List<string> { "1" },
-                FilterSpeed = new List<byte> { 2 },
+                FilterSpeed = new byte[] { 2 },
                 FilterHomeId = new byte[] { 1, 2, 3, 4 },
                 FilterDate1 = new DateTime(2026, 1, 2),
                 FilterPayload = new[] { new DataIndex { IndexInData = 1, MaskInData = 0xF8, OffsetInData = 0xC0 } },
@@ -253,6 +254,19 @@ namespace Tests
             store.Clear();
             Assert.Equal(0, store.Count);
             Assert.True(store.GetItem(1).IsEmpty);
+        }
+
+        [Fact]
+        public void ShippedColorSettingsRead()
+        {
+            ColorSettings colors;
+            using (StreamReader reader = new StreamReader(StandIn.RepositoryFile("004_ZWaveZnifferUI/Xml/ColorSettings.xml")))
+                colors = (ColorSettings)new XmlSerializer(typeof(ColorSettings)).Deserialize(reader);
+            FrameColor badChecksum = colors.FrameBackColors.First();
+            Assert.True(badChecksum.CrcOkSpecified && !badChecksum.CrcOk && !badChecksum.SpeedSpecified);
+            Assert.True(colors.FrameBackColors.Single(x => x.Name == "Wake up beam").IsWakeUpBeamSpecified);
+            Assert.Equal(new byte[] { 28, 29, 30 }, colors.FrameBackColors.Single(x => x.Name == "Routed error").HeaderCodes);
+            Assert.Equal("DarkRed", colors.FrameForeColors.First().Color);
         }
     }
 }

@@ -126,7 +126,7 @@ namespace Tests
 
             trace.CommandColumnFilterClear.Execute("Source");
             Assert.Null(trace.FilterSO.FilterObject.FilterSource);
-            trace.FilterSO.FilterObject.FilterSpeed = new List<byte> { 2 };
+            trace.FilterSO.FilterObject.FilterSpeed = new byte[] { 2 };
             Assert.True(vm.CommandDropFilter.CanExecute(null));
             vm.CommandDropFilter.Execute(null);
             Assert.False(trace.FilterSO.IsFiltered);
