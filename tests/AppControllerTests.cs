@@ -203,9 +203,42 @@ namespace Tests
             Assert.InRange(part, 1, count - 1);
             Assert.Equal(1, Items()[0].LineNo);
 
+            // The left splitter at the far left opens the file from its first record.
+            Assert.Equal(path, Open(path, file => new Pair<long, long>(controller.AppDocument_GetTimestampRequested(file, 0, 100).Position, 0)));
+            TransportLayerTests.WaitFor(() => Items().Length == count);
+
             Assert.Null(controller.AppDocument_OpenCallback(path, false, file => null));
-            Assert.Equal(2, resets.Count);
-            Assert.Throws<InvalidDataException>(() => controller.AppDocument_OpenCallback(StandIn.FramesFile, false, file => new Pair<long, long>(0, 0)));
+            Assert.Equal(3, resets.Count);
+            string rejected = Path.Combine(dir, "zeros.zlf");
+            File.WriteAllBytes(rejected, new byte[StorageHeader.STORAGE_HEADER_SIZE]);
+            Assert.Throws<InvalidDataException>(() => controller.AppDocument_OpenCallback(rejected, false, file => new Pair<long, long>(0, 0)));
+            // The rejected file leaves the opened one's header to the next comment.
+            controller.AppDocument_TraceCommentChanged("kept");
+            StorageHeader header = new StorageHeader(File.ReadAllBytes(path).Take(StorageHeader.STORAGE_HEADER_SIZE).ToArray());
+            Assert.Equal("COM1", header.Sessions[1]);
+            Assert.Equal("kept", header.Comment);
+        }
+
+        [Fact]
+        public void NewCaptureClosesTheEarlierOneAndACommentGoesToItsFile()
+        {
+            string opened = StandIn.MakeCapture(Path.Combine(dir, "opened.zlf"), "opened", new DataChunk(new byte[] { 1 }, 1, false));
+            Open(opened, file => new Pair<long, long>(0, 0));
+            byte[] before = File.ReadAllBytes(opened);
+            string first = Path.Combine(dir, "first.zlf"), second = Path.Combine(dir, "second.zlf");
+            using (StandIn standIn = new StandIn())
+            {
+                controller.AppDocument_CreatedNew(first, standIn.Address);
+                TransportLayerTests.WaitFor(() => Items().Length == SampleCount);
+                controller.AppDocument_CreatedNew(second, standIn.Address);
+                // The earlier capture is whole and closed.
+                new FileStream(first, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+                Assert.Equal(SampleCount, StandIn.Decode(first).Count);
+                controller.AppDocument_Stopped();
+            }
+            controller.AppDocument_TraceCommentChanged("second");
+            Assert.Equal("second", new StorageHeader(File.ReadAllBytes(second).Take(StorageHeader.STORAGE_HEADER_SIZE).ToArray()).Comment);
+            Assert.Equal(before, File.ReadAllBytes(opened));
         }
 
         [Fact]

@@ -171,6 +171,10 @@ namespace Tests
         public void FilterCriteriaSelectFramesAndCombine()
         {
             DataItemsCollection store = Store();
+            // A frame too short to carry a destination matches no destination criterion.
+            DataItem shortFrame = new DataItem(new DataFrame(DataFrame.CreateBuffer(DataFrame.SOF_REPORT, DataFrame.REPORT_FRAME, new byte[] { 1, 0, 200, 0xE7, 0x4A, 0x12 })), DataItem.Empty);
+            shortFrame.LineNo = store.Count + 1;
+            store.Add(shortFrame);
             FilterObject filter = new FilterObject(store);
             Assert.False(filter.HasFilter);
 

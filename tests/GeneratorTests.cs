@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using uVisonProjectGenerator;
 using uVisonProjectGenerator.PROJ;
@@ -228,8 +229,11 @@ namespace Tests
         public void SupportedFunctionsAddsOnlyItsBeforeMakeStep()
         {
             Run(Keys("normal", "C51", @"..\src\main.c"));
+            string written = File.ReadAllText("ZW_app.uvproj");
             Run("TARGET=ZW_app", "FREQUENCY=EU", @"RELSDIR=..\build\rels", @"CREATE_SUPPORTED_FUNC=C:\work\Z-Wave\include\funcs.txt");
 
+            // The project is read and saved unchanged but for the step, the " " of empty defines kept.
+            Assert.Equal(written, Regex.Replace(File.ReadAllText("ZW_app.uvproj"), @"\s*<BeforeMake>.*</BeforeMake>", "", RegexOptions.Singleline));
             XDocument doc = Load("ZW_app.uvproj");
             Assert.Equal(@"make-supported-functions-include.bat ..\..\Z-WAVE\INCLUDE\FUNCS.TXT ..\build_prj\rels\lib_supported_func.h", Value(doc, Common + "BeforeMake/UserProg1Name"));
             Assert.Equal(new[] { "main.c" }, doc.Descendants("FileName").Select(f => f.Value));

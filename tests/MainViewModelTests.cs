@@ -200,6 +200,11 @@ namespace Tests
             vm.AppController.OpenFileProgressChanged += p => loaded |= p == 100;
 
             openPath = StandIn.MakeCapture(Path.Combine(dir, "stored.zlf"), "first", new ZWave.Layers.DataChunk(new byte[] { 1 }, 1, false));
+            // A dismissed range opens nothing and shows no progress.
+            vm.SelectRangeCallback = file => null;
+            vm.CommandOpen.Execute(null);
+            Assert.False(vm.OpenFileVM.IsShow);
+            vm.SelectRangeCallback = file => new Pair<long, long>(0, 0);
             vm.CommandOpen.Execute(null);
             Assert.Equal(openPath, vm.ApplicationSO.FilePath);
             Assert.Equal(AppDocumentStates.Opened, vm.State);

@@ -104,7 +104,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Replays a stored capture through the transport and the frame layer and decodes its reports.
+        /// Replays a stored capture through the transport and the frame layer and decodes its reports
+        /// (a recorded capture also holds the device's responses).
         /// </summary>
         public static List<DataItem> Decode(string capture)
         {
@@ -114,7 +115,11 @@ namespace Tests
             frameLayer.Init(transport);
             var items = new List<DataItem>();
             bool done = false;
-            frameLayer.FrameTransmition += f => items.Add(new DataItem((DataFrame)f, items.LastOrDefault()));
+            frameLayer.FrameTransmition += f =>
+            {
+                if (((DataFrame)f).IsReport)
+                    items.Add(new DataItem((DataFrame)f, items.LastOrDefault()));
+            };
             transport.OpenFileProgressChanged += p => done = p == 100;
             transport.Connect(0xFF, new FileDataSource { SourceName = capture });
             TransportLayerTests.WaitFor(() => done);

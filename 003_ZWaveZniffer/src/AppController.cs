@@ -357,6 +357,8 @@ namespace ZWaveZniffer
         private string StartCapture(string portName, string storagePath)
         {
             Transport.Connect(0xFF, null);
+            // A capture still running is closed with its file before the next one starts.
+            Transport.DetachStorage();
             if (!Connect(portName))
                 return null;
             ResetItems();
@@ -446,8 +448,9 @@ namespace ZWaveZniffer
         }
 
         /// <summary>
-        /// The record of the file at pos of length (a point on the partial-open dialog's bar): its time and
-        /// the file position after it.
+        /// The record of the file at pos of length (a point on the partial-open dialog's bar): its time, and
+        /// as its Position the record boundary at or before the point (where that record starts); past the
+        /// last record, the last one with the end of the file.
         /// </summary>
         public DataChunk AppDocument_GetTimestampRequested(FileInfo fileInfo, double pos, double length)
         {
@@ -456,9 +459,12 @@ namespace ZWaveZniffer
                 long target = StorageHeader.STORAGE_HEADER_SIZE + (long)((reader.BaseStream.Length - StorageHeader.STORAGE_HEADER_SIZE) * (pos / length));
                 reader.BaseStream.Position = StorageHeader.STORAGE_HEADER_SIZE;
                 bool isInvalid = false;
-                DataChunk chunk = null, next;
-                while ((chunk == null || chunk.Position < target) && (next = DataChunk.ReadDataChunk(ref isInvalid, reader)) != null)
-                    chunk = next;
+                DataChunk chunk, last = null;
+                while ((chunk = DataChunk.ReadDataChunk(ref isInvalid, reader)) != null && chunk.Position <= target)
+                    last = chunk;
+                if (chunk == null)
+                    return last;
+                chunk.Position = last != null ? last.Position : StorageHeader.STORAGE_HEADER_SIZE;
                 return chunk;
             }
         }

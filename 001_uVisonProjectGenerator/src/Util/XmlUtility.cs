@@ -29,7 +29,9 @@ namespace uVisonProjectGenerator.Util
 
         public static T XmlStr2Obj<T>(string xml)
         {
-            using (StringReader reader = new StringReader(xml))
+            // XmlReader keeps text that is only whitespace (the " " of an empty define), which the
+            // serializer's own text reader drops.
+            using (XmlReader reader = XmlReader.Create(new StringReader(xml)))
                 return (T)SerializerCache.GetSerializer(typeof(T)).Deserialize(reader);
         }
     }

@@ -1467,10 +1467,10 @@ namespace ZWaveZniffer.ViewModels
 		{
 			this.OpenFileVM.PercentValue = 0;
 			this.OpenFileVM.FileName = fileName;
-			if (this.Open(fileName, this.SelectRangeCallback))
+			if (this.Open(fileName, this.SelectRangeCallback) && this.ApplicationSO.FilePath != null)
 			{
-				// The progress view is shown only if loading did not report 100% completion
-				// synchronously.
+				// The progress view is shown only if a file is loading and did not report 100%
+				// completion synchronously.
 				if (this.OpenFileVM.PercentValue != 100)
 				{
 					this.OpenFileVM.IsShow = true;

@@ -516,6 +516,7 @@ namespace ZWave.Layers.Transport
         {
             mStorageHeader = new StorageHeader();
             mStorageHeader.ApiType = mApiType;
+            openFilePath = path;
             FileMode fileMode;
             lock (writerLocker)
             {
@@ -782,7 +783,7 @@ namespace ZWave.Layers.Transport
 
         /// <summary>
         /// While recording, the comment is rewritten in the header at offset 0; otherwise it is set
-        /// in the header of the file last opened for replay, which is saved back to that file.
+        /// in the header of the file last recorded or opened for replay, which is saved back to that file.
         /// </summary>
         public void SetStorageComment(string comment)
         {
@@ -828,8 +829,11 @@ namespace ZWave.Layers.Transport
             reader.BaseStream.Position = 0;
             try
             {
-                mStorageHeader = new StorageHeader(reader.ReadBytes(StorageHeader.STORAGE_HEADER_SIZE));
-                isValid = mStorageHeader.IsValid;
+                // A rejected file leaves the current header as it was.
+                var header = new StorageHeader(reader.ReadBytes(StorageHeader.STORAGE_HEADER_SIZE));
+                isValid = header.IsValid;
+                if (isValid)
+                    mStorageHeader = header;
             }
             catch (Exception x)
             {

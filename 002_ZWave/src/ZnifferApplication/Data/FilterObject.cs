@@ -77,7 +77,7 @@ namespace ZWave.ZnifferApplication.Data
                 && IsIn(FilterSource, frame.Source)
                 && IsIn(FilterSourceHop, frame.SrcHop)
                 && (!IsSet(FilterSpeed) || FilterSpeed.Contains(frame.Speed))
-                && (!IsSet(FilterDestination) || frame.Destination.Any(x => IsIn(FilterDestination, x)))
+                && (!IsSet(FilterDestination) || frame.Destination != null && frame.Destination.Any(x => IsIn(FilterDestination, x)))
                 && IsIn(FilterDestinationHop, frame.DestHop)
                 && (!IsSet(FilterHomeId) || (frame.HomeId != null && frame.HomeId.SequenceEqual(FilterHomeId)))
                 && (!IsSet(FilterData) || FilterData.Any(x => GetHeaderText(frame).IndexOf(x, StringComparison.OrdinalIgnoreCase) >= 0))
