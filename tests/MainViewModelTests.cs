@@ -134,7 +134,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FindGoToAndWatches()
+        public void FindGoToWatchesAndResetSort()
         {
             Fill();
             vm.CommandFind.Execute(null);
@@ -153,6 +153,12 @@ namespace Tests
             Assert.True(vm.TabbedMO.IsVisible);
             Assert.Same(watch, vm.TabbedMO.Items.Cast<object>().Single());
             Assert.Equal(vm.InnerZnifferFrames.Count + 1, watch.ZnifferFramesOffset);
+            // Reset sort signals the main trace's view and every watch's.
+            List<object> signalled = new List<object>();
+            foreach (TraceViewModel trace in new[] { vm.MainTraceVM, watch })
+                trace.PropertyChanged += (s, e) => { if (e.PropertyName == "ResetSort") signalled.Add(s); };
+            vm.CommandResetSort.Execute(null);
+            Assert.Equal(new object[] { vm.MainTraceVM, watch }, signalled);
             vm.CommandTabClose.Execute(watch);
             Assert.Empty(vm.TabbedMO.Items);
             Assert.False(vm.TabbedMO.IsVisible);

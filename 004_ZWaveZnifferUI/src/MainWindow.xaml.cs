@@ -17,6 +17,19 @@ namespace ZWaveZnifferUI
         }
 
         /// <summary>
+        /// The maximized state follows UISO both ways, as the size does through its bindings.
+        /// </summary>
+        private void Window_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            WindowState = ((MainViewModel)DataContext).UISO.IsMaximized ? WindowState.Maximized : WindowState.Normal;
+        }
+
+        private void Window_StateChanged(object sender, System.EventArgs e)
+        {
+            ((MainViewModel)DataContext).UISO.IsMaximized = WindowState == WindowState.Maximized;
+        }
+
+        /// <summary>
         /// Closing asks App's window_Closing about unsaved data first.
         /// </summary>
         private void exitMenuItem_Click(object sender, RoutedEventArgs e)

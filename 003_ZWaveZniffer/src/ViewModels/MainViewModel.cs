@@ -923,7 +923,9 @@ namespace ZWaveZniffer.ViewModels
 
 		public void CommandResetSortExecuted(object parameter)
 		{
-
+			this.MainTraceVM.ResetSort();
+			foreach (TraceViewModel watchVM in this.TraceViewModels)
+				watchVM.ResetSort();
 		}
 		/***************************************************************************/
 

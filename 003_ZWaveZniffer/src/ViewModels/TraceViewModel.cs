@@ -242,8 +242,12 @@ namespace ZWaveZniffer.ViewModels
             }
         }
 
+        /// <summary>
+        /// Signals the view to put the rows back in line-number order.
+        /// </summary>
         public void ResetSort()
         {
+            RaisePropertyChanged("ResetSort");
         }
         /// <summary>
         /// Turns filtering off if it is on; otherwise turns it on only when a criterion exists. The

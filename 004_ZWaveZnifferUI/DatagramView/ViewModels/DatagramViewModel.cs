@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Utils;
@@ -67,7 +68,17 @@ namespace ZWaveZnifferUI.DatagramView.ViewModels
         private void AddPiece(DataItem item, bool isFirst)
         {
             int tag, offset, start, end;
-            ReadHeader(item.Payload, isFirst, out tag, out offset, out start, out end);
+            // A payload too short for its piece header is no piece.
+            try
+            {
+                ReadHeader(item.Payload, isFirst, out tag, out offset, out start, out end);
+            }
+            catch (IndexOutOfRangeException)
+            {
+                return;
+            }
+            if (start > end)
+                return;
             int size = (item.Payload[1] & 0x07) << 8 | item.Payload[2];
             string destination = Tools.GetNodeIds(item.Destination, ", ");
             byte[] bytes = item.Payload.Skip(start).Take(end - start).ToArray();

@@ -133,6 +133,11 @@ namespace  ZWaveZnifferUI.Controls
 				this.AutoSizeColumns();
 				return;
 			}
+			if (e.PropertyName == "ResetSort")
+			{
+				this.ResetSort();
+				return;
+			}
             if (e.PropertyName == "IsColorize")
             {
 			    // Refresh regenerates the rows, which runs dataGrid1_LoadingRow again with the new
@@ -186,6 +191,20 @@ namespace  ZWaveZnifferUI.Controls
 				dataGrid1.UpdateLayout();
 				dataGrid1.ScrollIntoView(this.TVM.ScrollToItem);
 			}
+		}
+
+
+		/// <summary>
+		/// Back to line-number order, the order of the view's source: the custom sort and the
+		/// columns' sort arrows are cleared.
+		/// </summary>
+		private void ResetSort()
+		{
+			ListCollectionView dataView = CollectionViewSource.GetDefaultView(dataGrid1.ItemsSource) as ListCollectionView;
+			if (dataView != null)
+				dataView.CustomSort = null;
+			foreach (DataGridColumn column in dataGrid1.Columns)
+				column.SortDirection = null;
 		}
 
 
