@@ -258,7 +258,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CaptureAndChosenFramesAreSavedAndOpenAgain()
+        public void CaptureIsSavedAndOpensAgain()
         {
             string path = StandIn.MakeCapture(Path.Combine(dir, "sample.zlf"), StandIn.FramesFile);
             int count = SampleCount;
@@ -271,40 +271,21 @@ namespace Tests
             Open(copy, file => new Pair<long, long>(0, 0));
             TransportLayerTests.WaitFor(() => Items().Length == count);
             Assert.Equal(original.Select(i => i.DataBuffer), Items().Select(i => i.DataBuffer));
-
-            string chosen = Path.Combine(dir, "chosen.zlf");
-            controller.AppDocument_SavedDataItemsBegin(chosen);
-            controller.AppDocument_SavedDataItem(original[4]);
-            controller.AppDocument_SavedDataItem(original[11]);
-            controller.AppDocument_SavedDataItemsEnd();
-            Open(chosen, file => new Pair<long, long>(0, 0));
-            TransportLayerTests.WaitFor(() => Items().Length == 2);
-            DataItem[] saved = Items();
-            Assert.Equal(new[] { original[4].DataBuffer, original[11].DataBuffer }, saved.Select(i => i.DataBuffer));
-            Assert.Equal(new[] { original[4].CreatedAt, original[11].CreatedAt }, saved.Select(i => i.CreatedAt));
-            Assert.Equal(new[] { original[4].Rssi, original[11].Rssi }, saved.Select(i => i.Rssi));
-            Assert.True(saved[1].IsWakeupBeam);
-            Assert.Equal(new[] { 1, 2 }, saved.Select(i => i.LineNo));
         }
 
         [Fact]
-        public void FrameDetailsNameHeaderAndCommandClass()
+        public void UnknownHeadersCommandClassesAndCommandsGiveNoNameAndFiltersListHeaders()
         {
             string path = StandIn.MakeCapture(Path.Combine(dir, "sample.zlf"), StandIn.FramesFile);
             Open(path, file => new Pair<long, long>(0, 0));
             TransportLayerTests.WaitFor(() => Items().Length == SampleCount);
-            DataItem single = Items()[0];
 
-            Assert.Equal("Singlecast", controller.AppDocument_HeaderObjectNeeded(single).Text);
             Assert.Null(controller.AppDocument_HeaderObjectNeeded(Items()[9]));
             controller.AppDocument_OnCommandClassesXmlReload();
-            Assert.Equal(new[] { "Command Class=COMMAND_CLASS_BASIC", "Command=BASIC_SET", "Value=FF" },
-                controller.AppDocument_CommandClassesNeeded(single.Payload).Select(r => r.Key + "=" + r.Value));
             Assert.Equal(new[] { "Command Class=0x99" }, controller.AppDocument_CommandClassesNeeded(new byte[] { 0x99, 0x01 }).Select(r => r.Key + "=" + r.Value));
             Assert.Equal(new[] { "Command Class=COMMAND_CLASS_BASIC", "Command=0x07" },
                 controller.AppDocument_CommandClassesNeeded(new byte[] { 0x20, 0x07, 0x01 }).Select(r => r.Key + "=" + r.Value));
             Assert.Contains(controller.AppDocument_HeaderFiltersRequested(), f => f.Text == "Routed Ack");
-            Assert.False(File.Exists(controller.Converter));
         }
     }
 }

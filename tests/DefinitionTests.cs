@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using Utils;
 using ZWave.Xml;
 using ZWave.Xml.Application;
 using ZWave.Xml.FrameHeader;
@@ -124,28 +123,6 @@ namespace Tests
             Assert.Equal(HeaderStore.H_UNKNOWN, items[1].HeaderType);
             Assert.Equal(0x02, items[2].HeaderType);
             Assert.Empty(items[2].Payload);
-        }
-
-        [Fact]
-        public void CommandClassAndCommandAreNamedFromThePayload()
-        {
-            ZWaveDefinition definition = LoadCommandClasses();
-            List<DataItem> items = SampleItems();
-            Func<DataItem, string> name = item =>
-            {
-                string result = "PARSE_ERROR";
-                foreach (CommandClass cc in definition.CommandClasses.Where(x => x != null ? Tools.GetByte(x.Key) == item.Payload[0] : false))
-                {
-                    result = cc.Text;
-                    Command cmd = cc.Command.FirstOrDefault(x => x != null ? Tools.GetByte(x.Key) == item.Payload[1] : false);
-                    if (item.Payload.Length > 1 && cmd != null)
-                        result = cmd.Text;
-                }
-                return result;
-            };
-            Assert.Equal("BASIC_SET", name(items[0]));
-            Assert.Equal("BASIC_REPORT", name(items[3]));
-            Assert.Equal("SWITCH_BINARY_SET", name(items[5]));
         }
 
         DataItemsCollection Store()

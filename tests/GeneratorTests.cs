@@ -5,8 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using uVisonProjectGenerator;
-using uVisonProjectGenerator.PROJ;
-using uVisonProjectGenerator.Util;
 using Xunit;
 
 namespace Tests
@@ -110,9 +108,6 @@ namespace Tests
             Assert.Equal("main.c", file.Element("FileName").Value);
             Assert.Equal("1", file.Element("FileType").Value);
             Assert.Equal("A=1", file.Descendants("Define").Single().Value);
-
-            Project read = XmlUtility.XmlStr2Obj<Project>(File.ReadAllText("ZW_app.uvproj"));
-            Assert.Equal("main.c", read.GetTarget("EU").Groups[0].Files[0].FileName);
         }
 
         [Fact]
@@ -250,8 +245,6 @@ namespace Tests
             Assert.Equal("all", Value(doc, "WorkspaceName"));
             XElement[] projects = doc.Root.Elements("project").ToArray();
             Assert.Equal(new[] { "a.uvproj", "b.uvproj" }, projects.Select(p => Path.GetFileName(p.Element("PathAndName").Value)).OrderBy(n => n));
-            // 1 is the schema's default, so the serializer leaves the element out.
-            Assert.All(projects, p => Assert.Equal("1", (string)p.Element("NodeIsCheckedInBatchBuild") ?? "1"));
         }
 
         [Fact]

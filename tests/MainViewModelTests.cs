@@ -173,6 +173,7 @@ namespace Tests
             ZnifferFrame details = (ZnifferFrame)vm.FrameInfoMO.Item;
             Assert.Equal("Routed", details.HeaderObject.Text);
             Assert.Equal("SWITCH_BINARY_SET", details.CommandClassObjects[1].Value);
+            Assert.Equal("FF", details.CommandClassObjects[2].Value);
             Assert.StartsWith("E7 4A 12 9C 01 C1", vm.ApplicationSO.TextHex);
 
             trace.CommandHSrc.Execute(null);
@@ -190,10 +191,15 @@ namespace Tests
             Assert.Equal((int)(frames[4].CreatedAt - frames[2].CreatedAt).TotalMilliseconds, vm.ApplicationSO.SelectedTimespan);
             Assert.True(vm.ApplicationSO.SelectedTimespan > 0);
 
+            // Each chosen frame is saved as the device reported it (a beam as a beam), with its time.
             saveAs = Path.Combine(dir, "selected.zlf");
+            trace.SelectedItems = new List<int> { 5, 11 };
             vm.CommandSaveSelected.Execute(null);
             List<DataItem> saved = StandIn.Decode(saveAs);
-            Assert.Equal(new[] { frames[4].DataBuffer, frames[2].DataBuffer, frames[3].DataBuffer }, saved.Select(i => i.DataBuffer));
+            Assert.Equal(new[] { frames[4].DataBuffer, frames[10].DataBuffer }, saved.Select(i => i.DataBuffer));
+            Assert.Equal(new[] { frames[4].CreatedAt, frames[10].CreatedAt }, saved.Select(i => i.CreatedAt));
+            Assert.Equal(new[] { frames[4].Rssi, frames[10].Rssi }, saved.Select(i => i.Rssi));
+            Assert.True(saved[1].IsWakeupBeam);
         }
 
         [Fact]

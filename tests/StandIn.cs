@@ -54,9 +54,11 @@ namespace Tests
         /// </summary>
         public static KeyValuePair<byte, byte[]>[] Reports(string framesFile)
         {
-            return File.ReadAllLines(framesFile).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split(' '))
-                .Select(w => new KeyValuePair<byte, byte[]>(w[0] == "beam" ? DataFrame.REPORT_WAKEUP_BEAM : DataFrame.REPORT_FRAME,
-                    (w[0] == "beam" ? w.Skip(1) : w).Take(3).Select(byte.Parse).Concat((w[0] == "beam" ? w.Skip(4) : w.Skip(3)).Select(h => Convert.ToByte(h, 16))).ToArray()))
+            // Read as the stand-in reads them: words split on spaces and tabs, comments and blank lines left out.
+            return File.ReadAllLines(framesFile).Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(w => w.Length > 0 && !w[0].StartsWith("#"))
+                .Select(w => new KeyValuePair<byte, string[]>(w[0] == "beam" ? DataFrame.REPORT_WAKEUP_BEAM : DataFrame.REPORT_FRAME, w[0] == "beam" ? w.Skip(1).ToArray() : w))
+                .Select(r => new KeyValuePair<byte, byte[]>(r.Key, r.Value.Take(3).Select(byte.Parse).Concat(r.Value.Skip(3).Select(h => Convert.ToByte(h, 16))).ToArray()))
                 .ToArray();
         }
 

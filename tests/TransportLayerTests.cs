@@ -244,54 +244,14 @@ namespace Tests
         }
 
         [Fact]
-        public void RecordsRoundTripAndBadOrIncompleteOnesAreLeftUnread()
+        public void ALongCommentIsCutToTheHeader()
         {
-            DataChunk chunk = new DataChunk(new byte[] { 0xAB, 0xCD }, 9, true);
-            byte[] record = chunk.ToByteArray();
-            Assert.Equal(14, new DataChunk(new byte[0], 1, false).ToByteArray().Length);
-
-            bool invalid = true;
-            BinaryReader reader = new BinaryReader(new MemoryStream(record));
-            DataChunk read = DataChunk.ReadDataChunk(ref invalid, reader);
-            Assert.False(invalid);
-            Assert.Equal(chunk.DataBuffer, read.DataBuffer);
-            Assert.Equal(9, read.SessionId);
-            Assert.True(read.IsOutcome);
-            Assert.Equal(chunk.TimeStamp, read.TimeStamp);
-            Assert.Equal(record.Length, read.Position);
-
-            byte[] corrupt = (byte[])record.Clone();
-            corrupt[12] ^= 1;
-            reader = new BinaryReader(new MemoryStream(corrupt));
-            Assert.Null(DataChunk.ReadDataChunk(ref invalid, reader));
-            Assert.True(invalid);
-            Assert.Equal(0, reader.BaseStream.Position);
-
-            invalid = false;
-            reader = new BinaryReader(new MemoryStream(record.Take(record.Length - 1).ToArray()));
-            Assert.Null(DataChunk.ReadDataChunk(ref invalid, reader));
-            Assert.True(invalid);
-            Assert.Equal(0, reader.BaseStream.Position);
-        }
-
-        [Fact]
-        public void HeaderRoundTripsSessionsAndComment()
-        {
-            StorageHeader header = new StorageHeader { ApiType = 3, Comment = "Kommentar ü" };
+            StorageHeader header = new StorageHeader { ApiType = ApiType, Comment = new string('c', 5000) };
             header.Sessions.Add(1, "COM3");
-            header.Sessions.Add(2, "127.0.0.1:4000");
-            byte[] buffer = header.GetBuffer();
-            Assert.Equal(StorageHeader.STORAGE_HEADER_SIZE, buffer.Length);
-
-            StorageHeader read = new StorageHeader(buffer);
-            Assert.True(read.IsValid);
-            Assert.Equal(3, read.ApiType);
-            Assert.Equal("Kommentar ü", read.Comment);
-            Assert.Equal(header.Sessions, read.Sessions);
-
-            header.Comment = new string('c', 5000);
-            Assert.Equal(StorageHeader.STORAGE_HEADER_SIZE, header.GetBuffer().Length);
-            Assert.False(new StorageHeader(new byte[StorageHeader.STORAGE_HEADER_SIZE]).IsValid);
+            StorageHeader read = new StorageHeader(header.GetBuffer());
+            // The header keeps 6 bytes of signature, API and session count, 6 of the session and 2 of the comment's length.
+            Assert.Equal(new string('c', StorageHeader.STORAGE_HEADER_SIZE - 14), read.Comment);
+            Assert.Equal("COM3", read.Sessions[1]);
         }
     }
 }

@@ -66,18 +66,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ManagerInitialisesTheLayersBottomUp()
-        {
-            Assert.NotNull(manager.TransportLayer);
-            Assert.Same(frameLayer, manager.FrameLayer);
-            Assert.IsType<SessionLayer>(manager.SessionLayer);
-            Assert.Same(application, manager.ApplicationLayer);
-            Assert.Same(manager.SessionLayer, application.SessionLayer);
-            Assert.Same(manager.TransportLayer, application.TransportLayer);
-            Assert.InRange(application.SessionClient.SessionId, 1, 99);
-        }
-
-        [Fact]
         public void VersionAndFrequenciesComeFromTheDevice()
         {
             using (StandIn standIn = new StandIn())

@@ -20,8 +20,6 @@ namespace ZWave.Layers.Application
             get { return API_TYPE; }
         }
 
-        public ISessionLayer SessionLayer { get; private set; }
-        public ITransportLayer TransportLayer { get; private set; }
         /// <summary>
         /// The session the operations run on; the transport is connected with its id.
         /// </summary>
@@ -29,8 +27,6 @@ namespace ZWave.Layers.Application
 
         public void Init(ISessionLayer sessionLayer, ITransportLayer transportLayer, bool useExternalCommandClassesStorage)
         {
-            SessionLayer = sessionLayer;
-            TransportLayer = transportLayer;
             SessionClient = sessionLayer.OpenSession();
         }
 
