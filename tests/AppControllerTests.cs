@@ -207,12 +207,14 @@ namespace Tests
             Assert.Equal(path, Open(path, file => new Pair<long, long>(controller.AppDocument_GetTimestampRequested(file, 0, 100).Position, 0)));
             TransportLayerTests.WaitFor(() => Items().Length == count);
 
-            Assert.Null(controller.AppDocument_OpenCallback(path, false, file => null));
+            string other = Path.Combine(dir, "other.zlf");
+            File.WriteAllBytes(other, new StorageHeader { ApiType = 0x5A, Comment = "other" }.GetBuffer());
+            Assert.Null(controller.AppDocument_OpenCallback(other, false, file => null));
             Assert.Equal(3, resets.Count);
             string rejected = Path.Combine(dir, "zeros.zlf");
             File.WriteAllBytes(rejected, new byte[StorageHeader.STORAGE_HEADER_SIZE]);
             Assert.Throws<InvalidDataException>(() => controller.AppDocument_OpenCallback(rejected, false, file => new Pair<long, long>(0, 0)));
-            // The rejected file leaves the opened one's header to the next comment.
+            // Neither the dismissed nor the rejected file takes the opened one's header from the next comment.
             controller.AppDocument_TraceCommentChanged("kept");
             StorageHeader header = new StorageHeader(File.ReadAllBytes(path).Take(StorageHeader.STORAGE_HEADER_SIZE).ToArray());
             Assert.Equal("COM1", header.Sessions[1]);

@@ -417,7 +417,12 @@ namespace ZWaveZniffer
                 throw new InvalidDataException(string.Format("'{0}' is not a stored capture.", path));
             Pair<long, long> range = selectRangeCallback != null ? selectRangeCallback(new FileInfo(path)) : new Pair<long, long>(0, 0);
             if (range == null)
+            {
+                // The checked file's header gives way again to the one of the file that stays open.
+                if ((mStoragePath ?? mOpenedPath) != null)
+                    Transport.LoadStorageHeader(mStoragePath ?? mOpenedPath);
                 return null;
+            }
             mStoragePath = null;
             mOpenedPath = path;
             Transport.Connect(0xFF, new FileDataSource { SourceName = path, FromPosition = range.First, ToPosition = range.Second, IsKeepOpened = isKeepOpened });
