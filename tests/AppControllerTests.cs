@@ -214,7 +214,7 @@ namespace Tests
             string rejected = Path.Combine(dir, "zeros.zlf");
             File.WriteAllBytes(rejected, new byte[StorageHeader.STORAGE_HEADER_SIZE]);
             Assert.Throws<InvalidDataException>(() => controller.AppDocument_OpenCallback(rejected, false, file => new Pair<long, long>(0, 0)));
-            // Neither the dismissed nor the rejected file takes the opened one's header from the next comment.
+            // The next comment writes neither the dismissed nor the rejected file's header into the opened file.
             controller.AppDocument_TraceCommentChanged("kept");
             StorageHeader header = new StorageHeader(File.ReadAllBytes(path).Take(StorageHeader.STORAGE_HEADER_SIZE).ToArray());
             Assert.Equal("COM1", header.Sessions[1]);
