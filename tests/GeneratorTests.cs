@@ -197,9 +197,10 @@ namespace Tests
             Dictionary<string, string> keys = Keys("devmode_patch", "L51", "");
             keys["LINKER_SRC_FILES"] = @"..\lib\zw.lib, ..\lib\startup.obj (?C_STARTUP ), PUBLICSONLY (..\lib\base.obj), ..\build\rels\main.obj";
             Run(keys);
-            File.WriteAllLines("deps.txt", new[] { "# comment", "", @"main.obj: C:\work\Z-Wave\include\ZW_typedefs.h", @"x.obj: ..\inc\io.h" });
+            File.WriteAllLines("deps.txt", new[] { "# comment", "", @"main.obj: C:\work\Z-Wave\include\ZW_typedefs.h", @"x.obj: ..\inc\io.h", @"y.obj: ..\lib\startup.obj (?C_STARTUP )" });
             keys = Keys("devmode_patch", "DEPEND", "");
             keys["DEPENDENCY_FILE"] = "deps.txt";
+            Run(keys);
             Run(keys);
             keys["DEPENDENCY_FILE"] = "missing.txt";
             string output = Run(keys);
@@ -213,8 +214,9 @@ namespace Tests
             XElement lib = Group(doc, "Z-Wave Lib");
             Assert.Equal(new[] { "4", "3", "3" }, lib.Descendants("FileType").Select(e => e.Value));
             Assert.Equal(new[] { "1", "2" }, lib.Descendants("PublicsOnly").Select(e => e.Value).Distinct().OrderBy(v => v));
+            Assert.Equal("?C_STARTUP", lib.Descendants("File").ElementAt(1).Descendants("IncludeLibraryModules").Single().Value);
             XElement[] includes = Group(doc, "Z-Wave Inc").Descendants("File").ToArray();
-            Assert.Equal(2, includes.Length);
+            Assert.Equal(3, includes.Length);
             Assert.Equal(@"..\..\Z-WAVE\INCLUDE\ZW_TYPEDEFS.H", includes[0].Element("FilePath").Value);
             Assert.Equal(@" ..\INC\IO.H", includes[1].Element("FilePath").Value);
             Assert.Equal("5", includes[1].Element("FileType").Value);
@@ -252,11 +254,33 @@ namespace Tests
         {
             Assert.Contains("Invalid arguments", Run("TARGET=x"));
 
-            Run("TARGET=x", "TARGET=y");
+            string output = Run("TARGET=x", "TARGET=y");
+            int exitCode = Environment.ExitCode;
+            Environment.ExitCode = 0;
+            Assert.Equal(1, exitCode);
+            Assert.Contains("Error: ", output);
             string log = File.ReadAllText("uVisionProjGen_error_log.txt");
             Assert.Contains("Call with args:", log);
             Assert.Contains("TARGET=y", log);
             Assert.Contains("ArgumentException", log);
+        }
+
+        [Fact]
+        public void ProductProjectTakesTheDevmodeFolderOfEachRegion()
+        {
+            foreach (string folder in new[] { "P_M_EU", "P_M_EUdevmode", "P_M_US" })
+            {
+                Directory.CreateDirectory(Path.Combine(dir, "src", folder, "list"));
+                Directory.CreateDirectory(Path.Combine(dir, "src", folder, "Rels"));
+                File.WriteAllLines(Path.Combine(dir, "src", folder, "list", "a.lst"), new[] { "C51 COMPILER V9", "DF(" + folder + "=1)" });
+            }
+            Directory.CreateDirectory("out");
+            typeof(Generator).Assembly.GetType("uVisonProjectGenerator.ProgramOld").GetMethod("Main111", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { new[] { "-s", Path.Combine(dir, "src"), "-p", "P", "-m", "M", "-t", Path.Combine(dir, "out"), "-d" } });
+
+            XDocument doc = XDocument.Load(Path.Combine("out", "P_M_devmode.uvproj"));
+            Assert.Equal(new[] { "EU=P_M_EUdevmode=1", "US=P_M_US=1" }, doc.Root.Element("Targets").Elements("Target")
+                .Select(t => t.Element("TargetName").Value + "=" + t.Descendants("C51").Single().Descendants("Define").Single().Value).OrderBy(t => t));
         }
 
         [Fact]

@@ -77,6 +77,7 @@ namespace uVisonProjectGenerator
                         // gives "EU". With -d, "P_M_EUdevmode" gives "EU", but "P_M_EU_devmode"
                         // leaves "EU_", which is not a listed region.
                         string right = dirName.Replace(prodName + "_" + moduleType + "_", "");
+                        string plainRight = right;
                         if (argumentInputs.ContainsKey("-d"))
                             right = right.Replace(devModeSuffix, "");
                         if (argumentInputs.ContainsKey("-d2"))
@@ -84,13 +85,14 @@ namespace uVisonProjectGenerator
 
                         // Exact match against the list, so "JP_DK" and "JP" are distinct regions
                         // and any other remainder is ignored.
-                        if (defaultFreqs.Contains(right))
+                        // When a plain folder and its devmode folder reduce to the same region (-d or
+                        // -d2 given), the devmode folder is taken, whichever comes first. Both
+                        // the "list" and "Rels" subfolders must exist, or GetFiles throws.
+                        if (defaultFreqs.Contains(right) && (right != plainRight || !FilesByFreq.ContainsKey(right)))
                         {
-                            // Dictionary.Add throws if two folders reduce to the same region, for
-                            // instance a plain folder and a devmode folder when -d is given. Both
-                            // the "list" and "Rels" subfolders must exist, or GetFiles throws.
-                            FilesByFreq.Add(right, new FileList(right, dir, Directory.GetFiles(dir + @"\list"), Directory.GetFiles(dir + @"\Rels")));
-                            usedFrequencies.Add(right);
+                            FilesByFreq[right] = new FileList(right, dir, Directory.GetFiles(dir + @"\list"), Directory.GetFiles(dir + @"\Rels"));
+                            if (!usedFrequencies.Contains(right))
+                                usedFrequencies.Add(right);
                         }
                     }
                 }
@@ -450,13 +452,10 @@ namespace uVisonProjectGenerator
                 serSplit[2] = @"<Project xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xsi:noNamespaceSchemaLocation=""project_proj.xsd"">";
                 // Splitting on '\r' and '\n' separately leaves an empty entry between each CR LF
                 // pair, so "A\r\nB" becomes ["A","","B"]. Joining with '\r' gives "A\r\rB", and
-                // the Replace folds that to "A\rB", so the file is written with bare CR line
-                // endings.
-                serialized = String.Join('\r'.ToString(), serSplit).Replace("\r\r", "\r");
+                // the Replace turns that back into "A\r\nB", so the file keeps CR LF line endings.
+                serialized = String.Join('\r'.ToString(), serSplit).Replace("\r\r", "\r\n");
 
-                // No separator is inserted, so targetDir must end with a backslash: "C:\out\" plus
-                // "P_M" plus ".uvproj".
-                System.IO.File.WriteAllText(targetDir + projName + projExtention, serialized);
+                System.IO.File.WriteAllText(Path.Combine(targetDir, projName + projExtention), serialized);
             }
         }
 

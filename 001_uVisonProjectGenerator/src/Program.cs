@@ -75,6 +75,9 @@ namespace uVisonProjectGenerator
                     error_log.WriteLine(ex.ToString());
                     error_log.Close();
                 }
+                // Calling build scripts learn of the failure from the exit code.
+                Console.WriteLine("Error: " + ex.Message);
+                Environment.ExitCode = 1;
             }
         }
 

@@ -20,13 +20,13 @@ namespace uVisonProjectGenerator
             // Everything before the marker is swapped for two parent hops; a path without any
             // marker comes back unchanged apart from case.
             if (path.Contains((@"\Z-Wave\include").ToUpper()))
-                path = path.Replace(path.Substring(0, path.IndexOf((@"\Z-Wave\include").ToUpper())), @"..\..");
+                path = @"..\.." + path.Substring(path.IndexOf((@"\Z-Wave\include").ToUpper()));
 
             if (path.ToUpper().Contains((@"\Z-Wave\IO_Defines").ToUpper()))
-                path = path.Replace(path.Substring(0, path.IndexOf((@"\Z-Wave\IO_Defines").ToUpper())), @"..\..");
+                path = @"..\.." + path.Substring(path.IndexOf((@"\Z-Wave\IO_Defines").ToUpper()));
 
             if (path.ToUpper().Contains((@"\Z-Wave\lib").ToUpper()))
-                path = path.Replace(path.Substring(0, path.IndexOf((@"\Z-Wave\lib").ToUpper())), @"..\..");
+                path = @"..\.." + path.Substring(path.IndexOf((@"\Z-Wave\lib").ToUpper()));
 
             return path;
         }

@@ -89,7 +89,7 @@ public class ProjectWorkspace {
         string[] xmlsp = xml.Split(new char[]{'\r', '\n'});
         xmlsp[0] = "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"no\" ?>";
         xmlsp[2] = "<ProjectWorkspace xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:noNamespaceSchemaLocation=\"project_mpw.xsd\">";
-        xml = string.Join("\r", xmlsp).Replace("\r\r", "\r");
+        xml = string.Join("\r", xmlsp).Replace("\r\r", "\r\n");
         System.IO.File.WriteAllText(wspName, xml);
     }    
 }

@@ -34,7 +34,7 @@ namespace uVisonProjectGenerator.OPT
             string[] parts = valToSave.Split(new char[] { '\r', '\n' });
             parts[0] = "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"no\" ?>";
             parts[2] = "<ProjectOpt xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:noNamespaceSchemaLocation=\"project_opt.xsd\">";
-            valToSave = string.Join("\r", parts).Replace("\r\r", "\r");
+            valToSave = string.Join("\r", parts).Replace("\r\r", "\r\n");
 
             System.IO.File.WriteAllText(projName, valToSave);
         }

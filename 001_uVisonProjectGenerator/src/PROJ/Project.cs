@@ -98,7 +98,7 @@ namespace uVisonProjectGenerator.PROJ
             string[] lines = xml.Split('\r', '\n');
             lines[0] = "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"no\" ?>";
             lines[2] = "<Project xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:noNamespaceSchemaLocation=\"project_proj.xsd\">";
-            xml = string.Join("\r", lines).Replace("\r\r","\r");
+            xml = string.Join("\r", lines).Replace("\r\r","\r\n");
             System.IO.File.WriteAllText(projName, xml);            
         }
 
@@ -347,7 +347,7 @@ namespace uVisonProjectGenerator.PROJ
 
             foreach (var groupName in groupNames)
             {
-                ProjectTargetGroup groupItem = FindGroup(this.Groups, groupName);
+                ProjectTargetGroup groupItem = FindGroup(groupList.ToArray(), groupName);
                 if (groupItem == null)
                 {
                     ProjectTargetGroup grp = new ProjectTargetGroup();
@@ -565,7 +565,7 @@ namespace uVisonProjectGenerator.PROJ
                         {
                             option.CommonProperty.PublicsOnly = 2;
                         }
-                        option.CommonProperty.IncludeLibraryModules = GetFilePath(linkerSrc).Replace(fileItem.FilePath, "").Replace("(", "").Replace(")", "").Trim();
+                        option.CommonProperty.IncludeLibraryModules = GetFilePath(linkerSrcFile).Replace(fileItem.FilePath, "").Replace("(", "").Replace(")", "").Trim();
                         optionList.Add(option);
                         fileItem.FileOption = optionList.ToArray();
                     }
@@ -602,7 +602,7 @@ namespace uVisonProjectGenerator.PROJ
                 else
                     fileList = new System.Collections.Generic.List<ProjectTargetGroupFile>();
 
-                ProjectTargetGroupFile fileItem = FindFile(groupItem.Files, System.IO.Path.GetFileName(includeFile));
+                ProjectTargetGroupFile fileItem = FindFile(groupItem.Files, RemoveLibFileOptions(System.IO.Path.GetFileName(includeFile)));
                 if (fileItem == null)
                 {
                     fileItem = new ProjectTargetGroupFile();
