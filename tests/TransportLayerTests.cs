@@ -220,6 +220,13 @@ namespace Tests
             Replay(other, 0xFF);
             WaitFor(() => ReceivedBytes().LastOrDefault() == 0xEE);
             Assert.True(ReceivedBytes().Length < 20001);
+
+            // A connect while a followed replay still raises its header reset stops that replay.
+            bool slow = true;
+            transport.FileDataSourceReseted += (id, header) => { if (slow) { slow = false; Thread.Sleep(500); } };
+            Replay(other, 0xFF, keepOpened: true);
+            WaitFor(() => resets.Count == 3);
+            Assert.True(System.Threading.Tasks.Task.Run(() => Replay(path, 0xFF)).Wait(5000));
         }
 
         [Fact]

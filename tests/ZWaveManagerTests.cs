@@ -134,6 +134,15 @@ namespace Tests
             Assert.Null(application.GetFrequencies(out current));
             Assert.Null(current);
             silent.Stop();
+
+            // Timeouts that expire on one tick each tell their operation's session.
+            var timeouts = new TimeoutManager();
+            var expired = new List<OperationBase>();
+            timeouts.ExpiredTimeout += op => { lock (expired) expired.Add(op); };
+            timeouts.SetUpTimer(new OperationTimeout(TimeSpan.Zero, () => { }, new GetVersionOperation()));
+            timeouts.SetUpTimer(new OperationTimeout(TimeSpan.Zero, () => { }, new StopOperation()));
+            timeouts.Go();
+            Assert.True(SpinWait.SpinUntil(() => { lock (expired) return expired.Count == 2; }, 2000));
         }
 
         [Fact]
@@ -188,7 +197,42 @@ namespace Tests
                 byte[] numbers = new OperationBase[] { plain, first, second, deferred }.Select(op => op.OperationUnits[0].CommandMessage.SequenceNumber).ToArray();
                 Assert.Equal(numbers.Length, numbers.Distinct().Count());
                 Assert.All(numbers, n => Assert.InRange(n, 1, 0x7E));
+
+                // A callback that starts a follow-up operation is called once, and the follow-up runs.
+                int calls = 0;
+                var followUp = new GetVersionOperation();
+                client.ExecuteAsync(new GetVersionOperation { CompletedCallback = op => { if (Interlocked.Increment(ref calls) == 1) client.ExecuteAsync(followUp); } });
+                Assert.True(SpinWait.SpinUntil(() => followUp.IsCompleted, 5000));
+                Thread.Sleep(100);
+                Assert.Equal(1, calls);
             }
+        }
+
+        class ServiceOperation : OperationBase
+        {
+            public readonly List<byte[]> Handled = new List<byte[]>();
+
+            public ServiceOperation()
+            {
+                OperationUnits.Add(new OperationUnit(new ZnifferCommandHandler(DataFrame.CMD_GET_VERSION), ou => Handled.Add(ReceivedFrame == null ? null : ReceivedFrame.Payload), null, TimerActions.None));
+            }
+        }
+
+        [Fact]
+        public void ServiceOperationHandlesAFramePostponedWhileBusy()
+        {
+            var service = new ServiceOperation();
+            service.ReceivedFrame = new DataFrame(DataFrame.CreateBuffer(DataFrame.SOF_COMMAND, DataFrame.CMD_GET_VERSION, new byte[] { 1 }));
+            service.Next();
+            service.ReceivedFrame = new DataFrame(DataFrame.CreateBuffer(DataFrame.SOF_COMMAND, DataFrame.CMD_GET_VERSION, new byte[] { 2 }));
+            service.Next();
+            Assert.Single(service.Handled);
+
+            // Back to waiting, the stored frame is handled as if it came now.
+            service.State = OperationStates.Queued;
+            service.ReceivedFrame = null;
+            service.Next();
+            Assert.Equal(new[] { new byte[] { 1 }, new byte[] { 2 } }, service.Handled);
         }
 
         [Fact]

@@ -224,6 +224,7 @@ namespace ZWave
                         ret = OperationUnits.FirstOrDefault(x => x.CommandHandler != null && x.CommandHandler.WaitingFor(frame));
                             if (ret != null)
                             {
+                                ReceivedFrame = frame;
                                 State = OperationStates.Running;
                                 break;
                             }

@@ -31,7 +31,7 @@ namespace ZWave
 
         private void ExpiredTimer(object data)
         {
-            OperationBase op = null;
+            var ops = new List<OperationBase>();
 
             lock (locker)
             {
@@ -44,15 +44,16 @@ namespace ZWave
                         Tools._writeDebugDiagnosticMessage("", true, true, 1);
                         // OnExpired runs while the lock is held.
                         Timeouts[i].OnExpired();
-                        op = Timeouts[i].OwnerOperation;
+                        ops.Add(Timeouts[i].OwnerOperation);
                         Timeouts.RemoveAt(i);
                     }
                 }
             }
 
-            // The event is raised after the lock is released.
-            if(ExpiredTimeout != null && op != null)
-                ExpiredTimeout(op);
+            // The event is raised after the lock is released, once for each expired owner.
+            foreach (var op in ops)
+                if(ExpiredTimeout != null && op != null)
+                    ExpiredTimeout(op);
         }
 
         public void Go()

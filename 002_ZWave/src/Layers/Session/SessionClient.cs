@@ -175,12 +175,15 @@ namespace ZWave.Layers.Session
                     var op = (OperationBase)runningOperations[i];
                     if (op.State == OperationStates.Completed || op.State == OperationStates.Failed)
                     {
-                        // The callback runs under the lock, before the operation is removed.
-                        if (op.CompletedCallback != null)
-                            op.CompletedCallback.Invoke(op);
                         if (op.IsRunningExclusive)
                             isRunningExclusiveSessions = false;
                         runningOperations.RemoveAt(i);
+                        // The callback runs under the lock, after the operation is removed, so an
+                        // operation it starts cannot finalize this one again. Operations that
+                        // finalize meanwhile shorten the list.
+                        if (op.CompletedCallback != null)
+                            op.CompletedCallback.Invoke(op);
+                        i = Math.Min(i, runningOperations.Count);
                     }
                 }
             }
@@ -292,46 +295,51 @@ namespace ZWave.Layers.Session
 
         void MergeQueues()
         {
-            for (var i = deferredOperationsPulseList.Count - 1; i >= 0 ; i--)
+            // Under the lock of the running list, so a frame's merge and an Execute call on other
+            // threads cannot both start an exclusive operation or move the same one.
+            lock (runningOperations.SyncRoot)
             {
-                var nodeId = (byte) deferredOperationsPulseList[i];
-                // A pulse entry is dropped only after its node queue is gone. The merge that finds
-                // the queue empty removes the queue, and a later merge removes the entry.
-                if (deferredOperations.ContainsKey(nodeId))
+                for (var i = deferredOperationsPulseList.Count - 1; i >= 0 ; i--)
                 {
-                    var operations = (ArrayList)deferredOperations[nodeId];
-                    if (operations.Count > 0)
+                    var nodeId = (byte) deferredOperationsPulseList[i];
+                    // A pulse entry is dropped only after its node queue is gone. The merge that finds
+                    // the queue empty removes the queue, and a later merge removes the entry.
+                    if (deferredOperations.ContainsKey(nodeId))
                     {
-                        var operation = (OperationBase) operations[0];
-                        if (operation.IsRunningExclusive)
+                        var operations = (ArrayList)deferredOperations[nodeId];
+                        if (operations.Count > 0)
                         {
-                            // While another exclusive operation is pending, the node's head waits,
-                            // which keeps per-node order.
-                            if (pendingExclusiveOperations.Count == 0)
+                            var operation = (OperationBase) operations[0];
+                            if (operation.IsRunningExclusive)
                             {
-                                pendingExclusiveOperations.Add(operation);
+                                // While another exclusive operation is pending, the node's head waits,
+                                // which keeps per-node order.
+                                if (pendingExclusiveOperations.Count == 0)
+                                {
+                                    pendingExclusiveOperations.Add(operation);
+                                    operations.RemoveAt(0);
+                                }
+                            }
+                            else
+                            {
+                                runningOperations.Add(operation);
                                 operations.RemoveAt(0);
                             }
                         }
                         else
-                        {
-                            runningOperations.Add(operation);
-                            operations.RemoveAt(0);
-                        }
+                            deferredOperations.Remove(nodeId);
                     }
                     else
-                        deferredOperations.Remove(nodeId);
+                    {
+                        deferredOperationsPulseList.RemoveAt(i);
+                    }
                 }
-                else
+                if (pendingExclusiveOperations.Count > 0 && !isRunningExclusiveSessions)
                 {
-                    deferredOperationsPulseList.RemoveAt(i);
+                    isRunningExclusiveSessions = true;
+                    runningOperations.Add(pendingExclusiveOperations[0]);
+                    pendingExclusiveOperations.RemoveAt(0);
                 }
-            }
-            if (pendingExclusiveOperations.Count > 0 && !isRunningExclusiveSessions)
-            {
-                isRunningExclusiveSessions = true;
-                runningOperations.Add(pendingExclusiveOperations[0]);
-                pendingExclusiveOperations.RemoveAt(0);
             }
         }
 

@@ -56,10 +56,15 @@ namespace ZWave.Layers.Transport
                 }
                 catch (SocketException se)
                 {
+                    // A failed connect leaves no socket behind.
+                    m_socClient.Close();
+                    m_socClient = null;
                     throw se;
                 }
                 catch (Exception ex)
                 {
+                    m_socClient.Close();
+                    m_socClient = null;
                     throw ex;
                 }
             }
@@ -73,7 +78,9 @@ namespace ZWave.Layers.Transport
         {
             try
             {
-                if (m_socClient != null)
+                // Read once: Close may clear the field on another thread meanwhile.
+                Socket socket = m_socClient;
+                if (socket != null)
                 {
                     // Set the call back function
                     if (pfnCallBack == null)
@@ -82,10 +89,10 @@ namespace ZWave.Layers.Transport
                     }
                     // instanciate new Packet object
                     Packet theSocPkt = new Packet();
-                    theSocPkt.thisSocket = m_socClient;
+                    theSocPkt.thisSocket = socket;
                     // Each receive gets a fresh Packet, so the buffer passed to DataReceived is
                     // never reused by the next read.
-                    m_asynResult = m_socClient.BeginReceive(theSocPkt.dataBuffer, 0, theSocPkt.dataBuffer.Length, SocketFlags.None, pfnCallBack, theSocPkt);
+                    m_asynResult = socket.BeginReceive(theSocPkt.dataBuffer, 0, theSocPkt.dataBuffer.Length, SocketFlags.None, pfnCallBack, theSocPkt);
                 }
             }
             catch (SocketException)

@@ -93,6 +93,9 @@ namespace ZWave.Layers.Transport
                         isReadCanceled = true;
                         if (readerThread != null)
                             readerThread.Join();
+                        // Cleared before the new thread starts, so a cancel that comes while it
+                        // starts up holds.
+                        isReadCanceled = false;
                         readerThread = new Thread(() =>
                         {
                             // FileShare.ReadWrite lets the file be replayed while another writer
@@ -250,8 +253,8 @@ namespace ZWave.Layers.Transport
         }
 
         /// <summary>
-        /// Hooks the receive handler before opening so no early bytes are missed; on IOException
-        /// the port is disposed and removed so a retry starts fresh.
+        /// Hooks the receive handler before opening so no early bytes are missed; on IOException or
+        /// UnauthorizedAccessException the port is disposed and removed so a retry starts fresh.
         /// </summary>
         private void TryOpen(byte sessionId)
         {
@@ -277,6 +280,8 @@ namespace ZWave.Layers.Transport
             }
             catch (UnauthorizedAccessException x)
             {
+                ((SerialPort) portList[sessionId]).Dispose();
+                portList.Remove(sessionId);
                 throw new TransportLayerException(x.Message, x);
             }
         }
@@ -410,9 +415,13 @@ namespace ZWave.Layers.Transport
                         byte[] bufferWrite = datachunk.ToByteArray();
                         lock (writerLocker) //жестко дожидаемся разрешения писать в хранилище
                         {
-                            CommitHeader(sWriter, sessionId, mStorageHeader);
-                            sWriter.Write(bufferWrite, 0, bufferWrite.Length);
-                            sWriter.Flush();
+                            // DetachStorage may have run since the check above.
+                            if (sWriter != null)
+                            {
+                                CommitHeader(sWriter, sessionId, mStorageHeader);
+                                sWriter.Write(bufferWrite, 0, bufferWrite.Length);
+                                sWriter.Flush();
+                            }
                         }
                     }
 
@@ -520,6 +529,8 @@ namespace ZWave.Layers.Transport
             FileMode fileMode;
             lock (writerLocker)
             {
+                // A file attached before is closed first.
+                DetachStorage();
                 fileMode = FileMode.CreateNew;
                 if (File.Exists(path) && isOverWrite == true)
                     fileMode = FileMode.Create;
@@ -529,7 +540,7 @@ namespace ZWave.Layers.Transport
                 // CreateNew throws if the file appeared after the Exists check.
                 sWriter = new BinaryWriter(new FileStream(path, fileMode));
                 sWriter.Seek(0, SeekOrigin.End);
-                if (fileMode == FileMode.Create)
+                if (fileMode == FileMode.Create || fileMode == FileMode.CreateNew)
                 {
                     sWriter.Write(mStorageHeader.GetBuffer(), 0, StorageHeader.STORAGE_HEADER_SIZE);
                 }
@@ -538,7 +549,11 @@ namespace ZWave.Layers.Transport
                     byte[] _rb = new byte[StorageHeader.STORAGE_HEADER_SIZE];
                     var reader = new BinaryReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, StorageHeader.STORAGE_HEADER_SIZE));
                     if (StorageHeader.STORAGE_HEADER_SIZE != reader.Read(_rb, 0, StorageHeader.STORAGE_HEADER_SIZE))
+                    {
+                        reader.Close();
+                        DetachStorage();
                         throw new ApplicationException("Invalid storage file");
+                    }
                     mStorageHeader = new StorageHeader(_rb);
                     reader.Close();
                 }
@@ -557,6 +572,7 @@ namespace ZWave.Layers.Transport
             FileMode fileMode;
             lock (writerSecondaryLocker)
             {
+                DetachSecondaryStorage();
                 fileMode = FileMode.CreateNew;
                 if (File.Exists(path) && isOverWrite == true)
                 {
@@ -577,7 +593,11 @@ namespace ZWave.Layers.Transport
                     byte[] _rb = new byte[StorageHeader.STORAGE_HEADER_SIZE];
                     var reader = new BinaryReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, StorageHeader.STORAGE_HEADER_SIZE));
                     if (StorageHeader.STORAGE_HEADER_SIZE != reader.Read(_rb, 0, StorageHeader.STORAGE_HEADER_SIZE))
+                    {
+                        reader.Close();
+                        DetachSecondaryStorage();
                         throw new ApplicationException("Invalid storage file");
+                    }
                     mStorageHeaderSecondary = new StorageHeader(_rb);
                     reader.Close();
                 }
@@ -620,9 +640,7 @@ namespace ZWave.Layers.Transport
                 if (FileDataSourceReseted != null)
                     FileDataSourceReseted(sessionId, mStorageHeader);
 
-                // Clears the cancel flag only after the header reset is raised, then detaches
-                // primary recording so replayed data is not written back into storage.
-                isReadCanceled = false;
+                // Detaches primary recording so replayed data is not written back into storage.
                 DetachStorage();
 
                 // Positions before the header are clamped to just past it.
@@ -756,7 +774,7 @@ namespace ZWave.Layers.Transport
                 if (reader.BaseStream.Length < pos)
                 {
                     result = true;
-                    isReadCanceled = true;
+                    break;
                 }
 
                 Thread.Sleep(10);                
@@ -789,12 +807,16 @@ namespace ZWave.Layers.Transport
         {
             if (isWriting)
             {
-                if (comment != null && sWriter != null)
+                // Under the writer lock, so a chunk recorded meanwhile is not written at offset 0.
+                lock (writerLocker)
                 {
-                    sWriter.Seek(0, SeekOrigin.Begin);
-                    mStorageHeader.Comment = comment;
-                    sWriter.Write(mStorageHeader.GetBuffer(), 0, StorageHeader.STORAGE_HEADER_SIZE);
-                    sWriter.Seek(0, SeekOrigin.End);
+                    if (comment != null && sWriter != null)
+                    {
+                        sWriter.Seek(0, SeekOrigin.Begin);
+                        mStorageHeader.Comment = comment;
+                        sWriter.Write(mStorageHeader.GetBuffer(), 0, StorageHeader.STORAGE_HEADER_SIZE);
+                        sWriter.Seek(0, SeekOrigin.End);
+                    }
                 }
             }
             else if (openFilePath != null)
@@ -806,12 +828,15 @@ namespace ZWave.Layers.Transport
         
         public void SetSecondaryStorageComment(string comment)
         {
-            if (comment != null && sWriterSecondary != null)
+            lock (writerSecondaryLocker)
             {
-                sWriterSecondary.Seek(0, SeekOrigin.Begin);
-                mStorageHeaderSecondary.Comment = comment;
-                sWriterSecondary.Write(mStorageHeaderSecondary.GetBuffer(), 0, StorageHeader.STORAGE_HEADER_SIZE);
-                sWriterSecondary.Seek(0, SeekOrigin.End);
+                if (comment != null && sWriterSecondary != null)
+                {
+                    sWriterSecondary.Seek(0, SeekOrigin.Begin);
+                    mStorageHeaderSecondary.Comment = comment;
+                    sWriterSecondary.Write(mStorageHeaderSecondary.GetBuffer(), 0, StorageHeader.STORAGE_HEADER_SIZE);
+                    sWriterSecondary.Seek(0, SeekOrigin.End);
+                }
             }
         }
 
