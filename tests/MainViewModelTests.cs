@@ -203,6 +203,16 @@ namespace Tests
         }
 
         [Fact]
+        public void CaptureStartsOnlyOnAChosenPort()
+        {
+            vm.CurrentPort = null;
+            Assert.False(vm.CommandStart.CanExecute(null));
+            Assert.False(vm.CommandNew.CanExecute(null));
+            vm.CurrentPort = new CommunicationPort { Name = "COM1", Text = "COM1" };
+            Assert.True(vm.CommandStart.CanExecute(null));
+        }
+
+        [Fact]
         public void OpenAndCommentCommandsWorkOnTheStoredFile()
         {
             // The handlers that go through the Dispatcher are replaced, as WPF is not here.

@@ -7,14 +7,14 @@ namespace ZWaveZniffer
     public partial class VoidCollection: IList
     {
         /// <summary>
-        /// Returns the added value itself rather than its row index, which is value - Offset.
+        /// Returns the added value's row index, which is value - Offset.
         /// </summary>
         public int Add(object value)
         {
             if (value is int)
             {
                 this.Add((int)value);
-                return ((int)value);
+                return this.IndexOf((int)value);
             }
             else
             {                

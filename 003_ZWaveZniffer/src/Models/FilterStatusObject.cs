@@ -83,9 +83,7 @@ namespace ZWaveZniffer.Models
             set
             {
                 mName = value;
-                // Setting Name to null stores it silently; bindings keep showing the previous
-                // name.
-                if (mName != null) RaisePropertyChanged("Name");
+                RaisePropertyChanged("Name");
             }
         }
         protected void RaisePropertyChanged(string propertyName)

@@ -786,11 +786,11 @@ namespace ZWaveZniffer.ViewModels
 		public TaskCommand CommandNew { get; set; }
 
 		/// <summary>
-		/// New is blocked only while a capture is running.
+		/// New is blocked while a capture is running, and until a port is chosen to capture on.
 		/// </summary>
 		public bool CommandNewCanExecute(object parameter)
 		{
-			return !(this.State == AppDocumentStates.Started);
+			return !(this.State == AppDocumentStates.Started) && this.CurrentPort != null;
 		}
 		public void CommandNewExecute(object parameter)
 		{
@@ -808,9 +808,6 @@ namespace ZWaveZniffer.ViewModels
 				if (this.MessageBoxMO.IsOk == false) return;
 			}
 
-			// The unsaved flag is cleared even if the save dialog is then cancelled.
-			this.HasUnsavedData = false;
-
 			this.SaveFileDialogMO.IsOk = false;
 			this.SaveFileDialogMO.FileName = "";
 			this.SaveFileDialogMO.Filter = mFilter1;
@@ -818,6 +815,8 @@ namespace ZWaveZniffer.ViewModels
 
 			if (this.SaveFileDialogMO.IsOk == true)
 			{
+				// The unsaved flag is cleared only when the user goes on with a new file.
+				this.HasUnsavedData = false;
 				// The listener is paused so that no frames arrive while the frame store is cleared
 				// and the new document is created.
 				this.AppController.PauseListener();
@@ -1012,7 +1011,7 @@ namespace ZWaveZniffer.ViewModels
 
 		public bool CommandStartCanExecute(object parameter)
 		{
-			return (this.State != AppDocumentStates.Started);
+			return (this.State != AppDocumentStates.Started) && this.CurrentPort != null;
 		}
 		public void CommandStartExecute(object parameter)
 		{
@@ -1425,8 +1424,6 @@ namespace ZWaveZniffer.ViewModels
 				if (this.MessageBoxMO.IsOk == false) return;
 			}
 
-			this.HasUnsavedData = false;
-
 			this.OpenFileDialogMO.IsOk = false;
 			// The older-format filters are offered only when the converter file exists.
 			if (File.Exists(this.AppController.Converter))
@@ -1440,6 +1437,8 @@ namespace ZWaveZniffer.ViewModels
 			this.OpenFileDialogMO.IsVisible = true;
 			if (this.OpenFileDialogMO.IsOk == true)
 			{
+				// As with New, the unsaved flag is cleared only when a file is chosen.
+				this.HasUnsavedData = false;
 				for (int i = 0; i < 1; i++)
 				{
 					this.OpenFileInner(this.OpenFileDialogMO.FileName);
@@ -1660,10 +1659,19 @@ namespace ZWaveZniffer.ViewModels
 			XmlSerializer deserializer;
 			XmlReader reader;
 			deserializer = new XmlSerializer(typeof(ColorSettings));
-			// If Deserialize throws, the reader is never closed.
 			reader = XmlReader.Create(xmlFile);
-			this.ColorSettings = (ColorSettings)deserializer.Deserialize(reader);
-			reader.Close();
+			try
+			{
+				this.ColorSettings = (ColorSettings)deserializer.Deserialize(reader);
+			}
+			catch (InvalidOperationException)
+			{
+				// A malformed file leaves the rows uncoloured, as a missing one does.
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 
 		public void ClearZnifferFrames()

@@ -202,11 +202,13 @@ namespace ZWaveZniffer.ViewModels
                         break;
                     case 1:
                         this.HighlightSourceId = 0;
+                        this.HighlightDestinationId = 0;
                         if (frame.Destination != null && frame.Destination.Length > 0)
                             this.HighlightDestinationId = (byte)frame.Destination[0];
                         break;
                     case 2:
                         this.HighlightSourceId = frame.Source;
+                        this.HighlightDestinationId = 0;
                         if (frame.Destination != null && frame.Destination.Length > 0)
                             this.HighlightDestinationId = (byte)frame.Destination[0];
                         break;
