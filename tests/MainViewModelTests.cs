@@ -23,6 +23,7 @@ namespace Tests
         readonly MainViewModel vm = new MainViewModel();
         string saveAs;
         string openPath;
+        readonly List<ZWaveZniffer.Models.SaveFileDialogModelObject.SaveMode> dialogModes = new List<ZWaveZniffer.Models.SaveFileDialogModelObject.SaveMode>();
 
         public MainViewModelTests()
         {
@@ -33,6 +34,7 @@ namespace Tests
             {
                 if (e.PropertyName == "IsVisible" && vm.SaveFileDialogMO.IsVisible)
                 {
+                    dialogModes.Add(vm.SaveFileDialogMO.Mode);
                     vm.SaveFileDialogMO.FileName = saveAs;
                     vm.SaveFileDialogMO.IsOk = saveAs != null;
                     vm.SaveFileDialogMO.IsVisible = false;
@@ -117,6 +119,10 @@ namespace Tests
             vm.CommandToggleFilter.Execute(null);
             Assert.True(trace.FilterSO.IsFiltered);
             Assert.True(vm.CommandSaveFiltered.CanExecute(null));
+            // The dialog's handler (App) saves the filtered frames when it is shown in Filtered mode.
+            vm.CommandSaveFiltered.Execute(null);
+            Assert.Equal(ZWaveZniffer.Models.SaveFileDialogModelObject.SaveMode.Filtered, dialogModes.Single());
+            Assert.Equal(ZWaveZniffer.Models.SaveFileDialogModelObject.SaveMode.All, vm.SaveFileDialogMO.Mode);
 
             vm.Closing();
             MainViewModel restored = new MainViewModel();

@@ -226,7 +226,9 @@ namespace Tests
             transport.FileDataSourceReseted += (id, header) => { if (slow) { slow = false; Thread.Sleep(500); } };
             Replay(other, 0xFF, keepOpened: true);
             WaitFor(() => resets.Count == 3);
-            Assert.True(System.Threading.Tasks.Task.Run(() => Replay(path, 0xFF)).Wait(5000));
+            Thread connect = new Thread(() => transport.Connect(0xFF, new FileDataSource { SourceName = path })) { IsBackground = true };
+            connect.Start();
+            Assert.True(connect.Join(5000));
         }
 
         [Fact]

@@ -263,10 +263,10 @@ namespace ZWaveZnifferUI
                 }
                 VM.SaveFileDialogMO.IsVisible = false;
 
-                // A filtered save writes only the items that pass the current view's filter, in
-                // the view's order. View items are int indices into InnerZnifferFrames, not
-                // frames.
-                if (VM.SaveFileDialogMO.Mode == SaveFileDialogModelObject.SaveMode.Filtered 
+                // A filtered save, once a file is chosen, writes only the items that pass the
+                // current view's filter, in the view's order. View items are int indices into
+                // InnerZnifferFrames, not frames.
+                if (VM.SaveFileDialogMO.IsOk && VM.SaveFileDialogMO.Mode == SaveFileDialogModelObject.SaveMode.Filtered 
                     && VM.MainTraceVM.ViewSource is System.Windows.Data.ListCollectionView)
                 {
                     System.Windows.Data.ListCollectionView view = (System.Windows.Data.ListCollectionView)VM.MainTraceVM.ViewSource;

@@ -63,8 +63,7 @@ namespace ZWaveZnifferUI
 
         /// <summary>
         /// A missing destination sorts after a present one, and a single destination sorts before
-        /// multiple ones; two multi-destination items are ranked by order of arguments rather than
-        /// by value.
+        /// multiple ones; two multi-destination items rank equal.
         /// </summary>
         public int SortDestination(DataItem x, DataItem y)
         {
@@ -89,7 +88,7 @@ namespace ZWaveZnifferUI
                 {
                     result = -1;
                 }
-                else
+                else if (y.Destination.Length == 1)
                 {
                     result = 1;
                 }

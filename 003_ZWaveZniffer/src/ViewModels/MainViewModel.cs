@@ -870,8 +870,10 @@ namespace ZWaveZniffer.ViewModels
 			this.SaveFileDialogMO.IsOk = false;
 			this.SaveFileDialogMO.FileName = "";
 			this.SaveFileDialogMO.Filter = mFilter1;
-			this.SaveFileDialogMO.IsVisible = true;
+			// The dialog's handler reads the mode while it is shown; other saves find it back at All.
 			this.SaveFileDialogMO.Mode = SaveFileDialogModelObject.SaveMode.Filtered;
+			this.SaveFileDialogMO.IsVisible = true;
+			this.SaveFileDialogMO.Mode = SaveFileDialogModelObject.SaveMode.All;
 		}
 		/***************************************************************************/
 

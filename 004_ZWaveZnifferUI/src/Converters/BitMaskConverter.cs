@@ -7,8 +7,8 @@ using System.Windows.Data;
 namespace ZWaveZnifferUI.Converters
 {
     /// <summary>
-    /// Shows byte data from a List&lt;byte&gt;, a byte array or a LINQ to SQL Binary as
-    /// space-separated hex text.
+    /// Shows byte data from a List&lt;byte&gt;, a byte array or a LINQ to SQL Binary as the
+    /// comma-separated numbers of its set bits.
     /// </summary>
     public class BitMaskConverter : IValueConverter
     {
@@ -28,7 +28,7 @@ namespace ZWaveZnifferUI.Converters
                 data = ((System.Data.Linq.Binary)value).ToArray();
             }
             // Empty input gives "[Empty]", and any other type or null gives "NULL". Only non-empty
-            // data reaches the hex formatting.
+            // data reaches the bit listing.
             if (data != null && data.Length > 0)
             {
                 try
@@ -56,7 +56,7 @@ namespace ZWaveZnifferUI.Converters
                             }
                         }
                     }
-                    return Utils.Tools.GetHex(data, " ", false);
+                    return sb.ToString();
                 }
                 catch (Exception e)
                 {

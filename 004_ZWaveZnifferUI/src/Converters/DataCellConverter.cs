@@ -123,16 +123,17 @@ namespace ZWaveZnifferUI.Converters
                     else
                     {
                         // These labels cover only header types that are missing from the
-                        // definition; any other unknown type leaves just the optional prefix.
+                        // definition; any other unknown type, but for a wake-up beam, leaves just the
+                        // optional prefix.
                         if (item.HeaderType == HeaderStore.H_CRC_FALSE)
                         {
                             sb.Append("CRC_ERROR");
                         }
-                        else if (item.HeaderType == HeaderStore.H_UNKNOWN)
+                        else if (item.HeaderType == HeaderStore.H_UNKNOWN && !item.IsWakeupBeam)
                         {
                             sb.Append("PARSE_ERROR");
                         }
-                        else if (item.HeaderType == HeaderStore.H_CRC_FALSE)
+                        else if (item.IsWakeupBeam)
                         {
                             sb.Append("Wake UP beam");
                         }

@@ -122,16 +122,16 @@ namespace ZWaveZnifferUI.Converters
                     else
                     {
                         // These labels cover only header types missing from the definition; any
-                        // other type leaves at most the "LTX." prefix.
+                        // other type, but for a wake-up beam, leaves at most the "LTX." prefix.
                         if (item.HeaderType == HeaderStore.H_CRC_FALSE)
                         {
                             sb.Append("CRC_ERROR");
                         }
-                        else if (item.HeaderType == HeaderStore.H_UNKNOWN)
+                        else if (item.HeaderType == HeaderStore.H_UNKNOWN && !item.IsWakeupBeam)
                         {
                             sb.Append("PARSE_ERROR");
                         }
-                        else if (item.HeaderType == HeaderStore.H_CRC_FALSE)
+                        else if (item.IsWakeupBeam)
                         {
                             sb.Append("Wake UP beam");
                         }                       
