@@ -8,6 +8,7 @@ using ZWave;
 using ZWave.ZnifferApplication.Data;
 using ZWaveZniffer;
 using ZWaveZniffer.Enums;
+using ZWaveZniffer.Models;
 using ZWaveZniffer.ViewModels;
 using Xunit;
 
@@ -23,7 +24,7 @@ namespace Tests
         readonly MainViewModel vm = new MainViewModel();
         string saveAs;
         string openPath;
-        readonly List<ZWaveZniffer.Models.SaveFileDialogModelObject.SaveMode> dialogModes = new List<ZWaveZniffer.Models.SaveFileDialogModelObject.SaveMode>();
+        readonly List<SaveFileDialogModelObject.SaveMode> dialogModes = new List<SaveFileDialogModelObject.SaveMode>();
 
         public MainViewModelTests()
         {
@@ -121,8 +122,8 @@ namespace Tests
             Assert.True(vm.CommandSaveFiltered.CanExecute(null));
             // The dialog's handler (App) saves the filtered frames when it is shown in Filtered mode.
             vm.CommandSaveFiltered.Execute(null);
-            Assert.Equal(ZWaveZniffer.Models.SaveFileDialogModelObject.SaveMode.Filtered, dialogModes.Single());
-            Assert.Equal(ZWaveZniffer.Models.SaveFileDialogModelObject.SaveMode.All, vm.SaveFileDialogMO.Mode);
+            Assert.Equal(SaveFileDialogModelObject.SaveMode.Filtered, dialogModes.Single());
+            Assert.Equal(SaveFileDialogModelObject.SaveMode.All, vm.SaveFileDialogMO.Mode);
 
             vm.Closing();
             MainViewModel restored = new MainViewModel();
