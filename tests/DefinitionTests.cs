@@ -241,7 +241,7 @@ namespace Tests
         public void ShippedColorSettingsRead()
         {
             ColorSettings colors;
-            using (StreamReader reader = new StreamReader(StandIn.RepositoryFile("004_ZWaveZnifferUI/Xml/ColorSettings.xml")))
+            using (StreamReader reader = new StreamReader(StandIn.RepositoryFile("ZWaveZnifferUI/Xml/ColorSettings.xml")))
                 colors = (ColorSettings)new XmlSerializer(typeof(ColorSettings)).Deserialize(reader);
             FrameColor badChecksum = colors.FrameBackColors.First();
             Assert.True(badChecksum.CrcOkSpecified && !badChecksum.CrcOk && !badChecksum.SpeedSpecified);
