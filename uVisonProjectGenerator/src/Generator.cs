@@ -227,8 +227,7 @@ namespace uVisonProjectGenerator
 
                 filenames.Add(Tools.GetRelativePath(GetBuildDir(dependency.Replace("^", ":\\"))));
             }
-            var val = string.Join(";", filenames.ToArray());
-            return val;
+            return string.Join(";", filenames.ToArray());
         }
 
         private static string GetIncludePath(string vPath)

@@ -416,11 +416,11 @@ namespace uVisonProjectGenerator
                     fileGroup.GroupName = "Appl Source Code";
                     ProjectTargetGroupFile fileGroupFile1 = new ProjectTargetGroupFile();
                     fileGroupFile1.FileName = @"dev_ctrl_if.h";
-                    fileGroupFile1.FileType = 5;
+                    fileGroupFile1.FileType = FileType.H;
                     fileGroupFile1.FilePath = @".\dev_ctrl_if.h";
                     ProjectTargetGroupFile fileGroupFile2 = new ProjectTargetGroupFile();
                     fileGroupFile2.FileName = @"dev_ctrl_if.c";
-                    fileGroupFile2.FileType = 1;
+                    fileGroupFile2.FileType = FileType.C;
                     fileGroupFile2.FilePath = @".\dev_ctrl_if.c";
                     fileGroup.Files = new ProjectTargetGroupFile[2];
                     fileGroup.Files[0] = fileGroupFile1;
