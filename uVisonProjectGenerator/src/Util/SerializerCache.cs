@@ -34,13 +34,13 @@ namespace uVisonProjectGenerator.Util
           IDictionary strings = Environment.GetEnvironmentVariables();
           int pathCount = 0;
           DictionaryEntry tempPath = new DictionaryEntry();
-          foreach (DictionaryEntry sss in strings)
+          foreach (DictionaryEntry variable in strings)
           {
-            if (sss.Key.ToString().ToLower().Equals("path"))
+            if (variable.Key.ToString().ToLower().Equals("path"))
             {
               pathCount++;
-              if (sss.Key.ToString().Equals("Path"))
-                tempPath = sss;
+              if (variable.Key.ToString().Equals("Path"))
+                tempPath = variable;
             }
           }
 
