@@ -114,8 +114,6 @@ namespace ZWave.Layers.Session
         /// <param name="dataFrame">Frame recieved from upper level</param>
         void Proceed(IDataFrame dataFrame)
         {
-            var frame = dataFrame;
-
             // The whole pass runs under this lock. ExecuteDeferredAsync calls Proceed again from
             // inside it on the same thread, which the reentrant lock allows.
             lock (runningOperations.SyncRoot)
@@ -125,7 +123,7 @@ namespace ZWave.Layers.Session
                 for (var x = 0; x < runningOperations.Count; x++)
                 {
                     var op = (OperationBase) runningOperations[x];
-                    Next(op, frame);
+                    Next(op, dataFrame);
 
                     if (op.DeferredPulseList.Count > 0)
                     {

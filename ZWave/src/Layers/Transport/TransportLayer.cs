@@ -116,10 +116,10 @@ namespace ZWave.Layers.Transport
                             var deviceInfo = (SerialPortDataSource) dataSource;
 
                             // A zero baud rate falls back to 115200.
-                            if (deviceInfo.BaudRate != 0)
+                            if (deviceInfo.BaudRate != BaudRates.Unknown)
                                 Open(sessionId, deviceInfo.SourceName, (int) deviceInfo.BaudRate);
                             else
-                                Open(sessionId, deviceInfo.SourceName, 115200);
+                                Open(sessionId, deviceInfo.SourceName, (int) BaudRates.Rate_115200);
 
                             commStatus = CommunicationStatuses.Done;
                         }
@@ -850,7 +850,7 @@ namespace ZWave.Layers.Transport
         public bool LoadStorageHeader(string filePath)
         {
             bool isValid = false;
-            var reader = new BinaryReader(new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 2048));
+            var reader = new BinaryReader(new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, StorageHeader.STORAGE_HEADER_SIZE));
             reader.BaseStream.Position = 0;
             try
             {
@@ -879,7 +879,7 @@ namespace ZWave.Layers.Transport
         /// </summary>
         private void SaveStorageHeader(string filePath)
         {
-            var writer = new BufferedStream(new FileStream(filePath, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 2048), 2048);
+            var writer = new BufferedStream(new FileStream(filePath, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, StorageHeader.STORAGE_HEADER_SIZE), StorageHeader.STORAGE_HEADER_SIZE);
             writer.Seek(0, SeekOrigin.Begin);
             writer.Write(mStorageHeader.GetBuffer(), 0, StorageHeader.STORAGE_HEADER_SIZE);
             writer.Close();
