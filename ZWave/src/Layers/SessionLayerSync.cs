@@ -12,9 +12,9 @@ namespace ZWave.Layers
         SessionClient SessionClient;
         AutoResetEvent lockHandler = new AutoResetEvent(false);
 
-        public SessionLayerSync(SessionClient sessionLayer)
+        public SessionLayerSync(SessionClient sessionClient)
         {
-            SessionClient = sessionLayer;
+            SessionClient = sessionClient;
         }
 
         public void Execute(OperationBase operation)
