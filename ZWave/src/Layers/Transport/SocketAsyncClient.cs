@@ -9,7 +9,7 @@ namespace ZWave.Layers.Transport
     public class SocketAsyncClient
     {
         /// <summary>
-        /// Not read or written by the code shown; received data goes through Packet buffers.
+        /// Not read or written; received data goes through Packet buffers.
         /// </summary>
         private byte[] m_DataBuffer = new byte[10];
         private IAsyncResult m_asynResult;
