@@ -861,9 +861,7 @@ namespace ZWaveZniffer.ViewModels
 
 		public bool CommandSaveFilteredCanExecute(object parameter)
 		{
-			bool result = false;
-			result = this.MainTraceVM.FilterSO.FilterObject != null ? this.MainTraceVM.FilterSO.FilterObject.HasFilter : false;
-			return result;
+			return this.MainTraceVM.FilterSO.FilterObject != null ? this.MainTraceVM.FilterSO.FilterObject.HasFilter : false;
 		}
 		public void CommandSaveFilteredExecute(object parameter)
 		{

@@ -204,13 +204,13 @@ namespace ZWaveZniffer.ViewModels
                         this.HighlightSourceId = 0;
                         this.HighlightDestinationId = 0;
                         if (frame.Destination != null && frame.Destination.Length > 0)
-                            this.HighlightDestinationId = (byte)frame.Destination[0];
+                            this.HighlightDestinationId = frame.Destination[0];
                         break;
                     case 2:
                         this.HighlightSourceId = frame.Source;
                         this.HighlightDestinationId = 0;
                         if (frame.Destination != null && frame.Destination.Length > 0)
-                            this.HighlightDestinationId = (byte)frame.Destination[0];
+                            this.HighlightDestinationId = frame.Destination[0];
                         break;
                     default:
                         this.HighlightSourceId = 0;
