@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using ZWaveZniffer.Enums;
 
 namespace ZWaveZniffer.Models
 {
@@ -16,7 +17,7 @@ namespace ZWaveZniffer.Models
         /// <summary>
         /// Default button set value 2; what each number means is decided by the view that binds it.
         /// </summary>
-        private byte mButtons = 2;
+        private byte mButtons = MessageBoxButtons.OKCancel;
         private bool mIsVisible;
         private bool mIsOk;
         private object mItem;
