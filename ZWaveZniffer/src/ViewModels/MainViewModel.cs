@@ -112,8 +112,8 @@ namespace ZWaveZniffer.ViewModels
 		#region Controler Variables
 		// #####################################################
 		public Func<FileInfo, Pair<long, long>> SelectRangeCallback;
-		private string mFilter1 = "Zniffer files (*.zlf)|*.zlf|All Files|*.*";
-		private string mFilter2 = "Zniffer v4 files (*.zlf)|*.zlf|Zniffer v3 files (*.zbf)|*.zbf|Zniffer v1 files (*.znf)|*.znf|All Files|*.*";
+		private string mCurrentFormatFilter = "Zniffer files (*.zlf)|*.zlf|All Files|*.*";
+		private string mAllFormatsFilter = "Zniffer v4 files (*.zlf)|*.zlf|Zniffer v3 files (*.zbf)|*.zbf|Zniffer v1 files (*.znf)|*.znf|All Files|*.*";
 		/// <summary>
 		/// Numbers watch tabs. It wraps after 100, so tab names can repeat.
 		/// </summary>
@@ -810,7 +810,7 @@ namespace ZWaveZniffer.ViewModels
 
 			this.SaveFileDialogMO.IsOk = false;
 			this.SaveFileDialogMO.FileName = "";
-			this.SaveFileDialogMO.Filter = mFilter1;
+			this.SaveFileDialogMO.Filter = mCurrentFormatFilter;
 			this.SaveFileDialogMO.IsVisible = true;
 
 			if (this.SaveFileDialogMO.IsOk == true)
@@ -867,7 +867,7 @@ namespace ZWaveZniffer.ViewModels
 		{
 			this.SaveFileDialogMO.IsOk = false;
 			this.SaveFileDialogMO.FileName = "";
-			this.SaveFileDialogMO.Filter = mFilter1;
+			this.SaveFileDialogMO.Filter = mCurrentFormatFilter;
 			// The dialog's handler reads the mode while it is shown; other saves find it back at All.
 			this.SaveFileDialogMO.Mode = SaveFileDialogModelObject.SaveMode.Filtered;
 			this.SaveFileDialogMO.IsVisible = true;
@@ -893,7 +893,7 @@ namespace ZWaveZniffer.ViewModels
 			{
 				this.SaveFileDialogMO.IsOk = false;
 				this.SaveFileDialogMO.FileName = "";
-				this.SaveFileDialogMO.Filter = mFilter1;
+				this.SaveFileDialogMO.Filter = mCurrentFormatFilter;
 				this.SaveFileDialogMO.IsVisible = true;
 				if (this.SaveFileDialogMO.IsOk)
 				{
@@ -958,7 +958,7 @@ namespace ZWaveZniffer.ViewModels
 		{
 			this.SaveFileDialogMO.IsOk = false;
 			this.SaveFileDialogMO.FileName = "";
-			this.SaveFileDialogMO.Filter = mFilter1;
+			this.SaveFileDialogMO.Filter = mCurrentFormatFilter;
 			this.SaveFileDialogMO.IsVisible = true;
 			if (this.SaveFileDialogMO.IsOk == true)
 			{
@@ -1428,11 +1428,11 @@ namespace ZWaveZniffer.ViewModels
 			// The older-format filters are offered only when the converter file exists.
 			if (File.Exists(this.AppController.Converter))
 			{
-				this.OpenFileDialogMO.Filter = mFilter2;
+				this.OpenFileDialogMO.Filter = mAllFormatsFilter;
 			}
 			else
 			{
-				this.OpenFileDialogMO.Filter = mFilter1;
+				this.OpenFileDialogMO.Filter = mCurrentFormatFilter;
 			}
 			this.OpenFileDialogMO.IsVisible = true;
 			if (this.OpenFileDialogMO.IsOk == true)
