@@ -360,7 +360,7 @@ namespace  ZWaveZnifferUI.Controls
 
 			if (!brushes.ContainsKey(itemFrameColor.Color))
 			{
-				object o = (object)ColorConverter.ConvertFromString(itemFrameColor.Color);
+				object o = ColorConverter.ConvertFromString(itemFrameColor.Color);
 				if (o is System.Windows.Media.Color)
 				{
 					brush = new SolidColorBrush((System.Windows.Media.Color)o);

@@ -40,8 +40,7 @@ namespace ZWaveZnifferUI.Converters
                             {
                                 if (cmdClass.Command != null)
                                 {
-                                    var cmds = cmdClass.Command;
-                                    var cmd = cmds.FirstOrDefault(x => x.KeyId == diCmd.OffsetInData);
+                                    var cmd = cmdClass.Command.FirstOrDefault(x => x.KeyId == diCmd.OffsetInData);
                                     if (cmd != null)
                                     {
                                         result = cmd.Text;
@@ -81,10 +80,9 @@ namespace ZWaveZnifferUI.Converters
                             var cmdClass = (CommandClass)item;
                             if (cmdClass.Command != null)
                             {
-                                var cmds = cmdClass.Command;
                                 // The search is a case-insensitive substring match. The first
                                 // command class in view order with any matching command wins.
-                                var cmd = cmds.FirstOrDefault(x => x.Text.IndexOf(textValue, StringComparison.OrdinalIgnoreCase) >= 0);
+                                var cmd = cmdClass.Command.FirstOrDefault(x => x.Text.IndexOf(textValue, StringComparison.OrdinalIgnoreCase) >= 0);
                                 if (cmd != null)
                                 {
                                     // Both indexes use a full 0xFF mask, so the class and command
